@@ -1,0 +1,26 @@
+using System;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using MELNOVIK.App.BaseVMs;
+using MELNOVIK.Controls;
+using MELTEDOR.Helpers;
+
+namespace MELTEDOR.Views
+{
+    [XamlFilePath("Views/TwoFactorAuthPage.xaml")]
+    public partial class TwoFactorAuthPage : ModalPage
+    {
+        public TwoFactorAuthPage()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Wired from the XAML; datePicker is set by InitializeComponent, so it exists here.
+        /// </summary>
+        void TapGestureRecognizer_Tapped(object sender, EventArgs e)
+        {
+            datePicker.Focus();
+        }
+    }
+}
