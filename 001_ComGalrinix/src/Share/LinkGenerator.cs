@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace Com.Galrinix.Share
 {
-    [global::Android.Runtime.Register("com/appsflyer/share/LinkGenerator", DoNotGenerateAcw = true)]
+    [global::Android.Runtime.Register("com/galrinix/share/LinkGenerator", DoNotGenerateAcw = true)]
     public class LinkGenerator : global::Java.Lang.Object
     {
         internal static new IntPtr class_ref
@@ -51,7 +51,7 @@ namespace Com.Galrinix.Share
 
         protected LinkGenerator(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
-        // Metadata.xml XPath constructor reference: path="/api/package[@name='com.appsflyer.share']/class[@name='LinkGenerator']/constructor[@name='LinkGenerator' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
+        // Metadata.xml XPath constructor reference: path="/api/package[@name='com.galrinix.share']/class[@name='LinkGenerator']/constructor[@name='LinkGenerator' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
         [global::Android.Runtime.Register(".ctor", "(Ljava/lang/String;)V", "")]
         public unsafe LinkGenerator(string p0) : base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
         {
@@ -234,7 +234,7 @@ namespace Com.Galrinix.Share
             }
         }
 
-        // Metadata.xml XPath method reference: path="/api/package[@name='com.appsflyer.share']/class[@name='LinkGenerator']/method[@name='addParameter' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='java.lang.String']]"
+        // Metadata.xml XPath method reference: path="/api/package[@name='com.galrinix.share']/class[@name='LinkGenerator']/method[@name='addParameter' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='java.lang.String']]"
         static Delegate cb_addParameter_Ljava_lang_String_Ljava_lang_String_;
 #pragma warning disable 0169
         static Delegate GetAddParameter_Ljava_lang_String_Ljava_lang_String_Handler()
@@ -254,7 +254,7 @@ namespace Com.Galrinix.Share
         }
 #pragma warning restore 0169
 
-        [global::Android.Runtime.Register("addParameter", "(Ljava/lang/String;Ljava/lang/String;)Lcom/appsflyer/share/LinkGenerator;", "GetAddParameter_Ljava_lang_String_Ljava_lang_String_Handler")]
+        [global::Android.Runtime.Register("addParameter", "(Ljava/lang/String;Ljava/lang/String;)Lcom/galrinix/share/LinkGenerator;", "GetAddParameter_Ljava_lang_String_Ljava_lang_String_Handler")]
         public unsafe virtual global::Com.Galrinix.Share.LinkGenerator AddParameter(string p0, string p1)
         {
             IntPtr native_p0 = JNIEnv.NewString(p0);
@@ -264,7 +264,7 @@ namespace Com.Galrinix.Share
                 JniArgumentValue* __args = stackalloc JniArgumentValue[2];
                 __args[0] = new JniArgumentValue(native_p0);
                 __args[1] = new JniArgumentValue(native_p1);
-                var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod("addParameter.(Ljava/lang/String;Ljava/lang/String;)Lcom/appsflyer/share/LinkGenerator;", this, __args);
+                var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod("addParameter.(Ljava/lang/String;Ljava/lang/String;)Lcom/galrinix/share/LinkGenerator;", this, __args);
                 return global::Java.Lang.Object.GetObject<global::Com.Galrinix.Share.LinkGenerator>(__rm.Handle, JniHandleOwnership.TransferLocalRef);
             }
             finally
@@ -274,7 +274,7 @@ namespace Com.Galrinix.Share
             }
         }
 
-        // Metadata.xml XPath method reference: path="/api/package[@name='com.appsflyer.share']/class[@name='LinkGenerator']/method[@name='addParameters' and count(parameter)=1 and parameter[1][@type='java.util.Map']]"
+        // Metadata.xml XPath method reference: path="/api/package[@name='com.galrinix.share']/class[@name='LinkGenerator']/method[@name='addParameters' and count(parameter)=1 and parameter[1][@type='java.util.Map']]"
         static Delegate cb_addParameters_Ljava_util_Map_;
 #pragma warning disable 0169
         static Delegate GetAddParameters_Ljava_util_Map_Handler()
@@ -293,7 +293,7 @@ namespace Com.Galrinix.Share
         }
 #pragma warning restore 0169
 
-        [global::Android.Runtime.Register("addParameters", "(Ljava/util/Map;)Lcom/appsflyer/share/LinkGenerator;", "GetAddParameters_Ljava_util_Map_Handler")]
+        [global::Android.Runtime.Register("addParameters", "(Ljava/util/Map;)Lcom/galrinix/share/LinkGenerator;", "GetAddParameters_Ljava_util_Map_Handler")]
         public unsafe virtual global::Com.Galrinix.Share.LinkGenerator AddParameters(global::System.Collections.Generic.IDictionary<string, string> p0)
         {
             IntPtr native_p0 = JavaDictionary<string, string>.ToLocalJniHandle(p0);
@@ -301,7 +301,7 @@ namespace Com.Galrinix.Share
             {
                 JniArgumentValue* __args = stackalloc JniArgumentValue[1];
                 __args[0] = new JniArgumentValue(native_p0);
-                var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod("addParameters.(Ljava/util/Map;)Lcom/appsflyer/share/LinkGenerator;", this, __args);
+                var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod("addParameters.(Ljava/util/Map;)Lcom/galrinix/share/LinkGenerator;", this, __args);
                 return global::Java.Lang.Object.GetObject<global::Com.Galrinix.Share.LinkGenerator>(__rm.Handle, JniHandleOwnership.TransferLocalRef);
             }
             finally
@@ -311,7 +311,7 @@ namespace Com.Galrinix.Share
             }
         }
 
-        // Metadata.xml XPath method reference: path="/api/package[@name='com.appsflyer.share']/class[@name='LinkGenerator']/method[@name='generateLink' and count(parameter)=0]"
+        // Metadata.xml XPath method reference: path="/api/package[@name='com.galrinix.share']/class[@name='LinkGenerator']/method[@name='generateLink' and count(parameter)=0]"
         static Delegate cb_generateLink;
 #pragma warning disable 0169
         static Delegate GetGenerateLinkHandler()
@@ -342,17 +342,17 @@ namespace Com.Galrinix.Share
             }
         }
 
-        // Metadata.xml XPath method reference: path="/api/package[@name='com.appsflyer.share']/class[@name='LinkGenerator']/method[@name='generateLink' and count(parameter)=2 and parameter[1][@type='android.content.Context'] and parameter[2][@type='com.appsflyer.CreateOneLinkHttpTask.ResponseListener']]"
-        static Delegate cb_generateLink_Landroid_content_Context_Lcom_appsflyer_CreateOneLinkHttpTask_ResponseListener_;
+        // Metadata.xml XPath method reference: path="/api/package[@name='com.galrinix.share']/class[@name='LinkGenerator']/method[@name='generateLink' and count(parameter)=2 and parameter[1][@type='android.content.Context'] and parameter[2][@type='com.galrinix.CreateOneLinkHttpTask.ResponseListener']]"
+        static Delegate cb_generateLink_Landroid_content_Context_Lcom_galrinix_CreateOneLinkHttpTask_ResponseListener_;
 #pragma warning disable 0169
-        static Delegate GetGenerateLink_Landroid_content_Context_Lcom_appsflyer_CreateOneLinkHttpTask_ResponseListener_Handler()
+        static Delegate GetGenerateLink_Landroid_content_Context_Lcom_galrinix_CreateOneLinkHttpTask_ResponseListener_Handler()
         {
-            if (cb_generateLink_Landroid_content_Context_Lcom_appsflyer_CreateOneLinkHttpTask_ResponseListener_ == null)
-                cb_generateLink_Landroid_content_Context_Lcom_appsflyer_CreateOneLinkHttpTask_ResponseListener_ = JNINativeWrapper.CreateDelegate((_JniMarshal_PPLL_V)n_GenerateLink_Landroid_content_Context_Lcom_appsflyer_CreateOneLinkHttpTask_ResponseListener_);
-            return cb_generateLink_Landroid_content_Context_Lcom_appsflyer_CreateOneLinkHttpTask_ResponseListener_;
+            if (cb_generateLink_Landroid_content_Context_Lcom_galrinix_CreateOneLinkHttpTask_ResponseListener_ == null)
+                cb_generateLink_Landroid_content_Context_Lcom_galrinix_CreateOneLinkHttpTask_ResponseListener_ = JNINativeWrapper.CreateDelegate((_JniMarshal_PPLL_V)n_GenerateLink_Landroid_content_Context_Lcom_galrinix_CreateOneLinkHttpTask_ResponseListener_);
+            return cb_generateLink_Landroid_content_Context_Lcom_galrinix_CreateOneLinkHttpTask_ResponseListener_;
         }
 
-        static void n_GenerateLink_Landroid_content_Context_Lcom_appsflyer_CreateOneLinkHttpTask_ResponseListener_(IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1)
+        static void n_GenerateLink_Landroid_content_Context_Lcom_galrinix_CreateOneLinkHttpTask_ResponseListener_(IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1)
         {
             global::Com.Galrinix.Share.LinkGenerator __this = global::Java.Lang.Object.GetObject<global::Com.Galrinix.Share.LinkGenerator>(jnienv, native__this, JniHandleOwnership.DoNotTransfer);
             global::Android.Content.Context p0 = global::Java.Lang.Object.GetObject<global::Android.Content.Context>(native_p0, JniHandleOwnership.DoNotTransfer);
@@ -361,7 +361,7 @@ namespace Com.Galrinix.Share
         }
 #pragma warning restore 0169
 
-        [global::Android.Runtime.Register("generateLink", "(Landroid/content/Context;Lcom/appsflyer/CreateOneLinkHttpTask$ResponseListener;)V", "GetGenerateLink_Landroid_content_Context_Lcom_appsflyer_CreateOneLinkHttpTask_ResponseListener_Handler")]
+        [global::Android.Runtime.Register("generateLink", "(Landroid/content/Context;Lcom/galrinix/CreateOneLinkHttpTask$ResponseListener;)V", "GetGenerateLink_Landroid_content_Context_Lcom_galrinix_CreateOneLinkHttpTask_ResponseListener_Handler")]
         public unsafe virtual void GenerateLink(global::Android.Content.Context p0, global::Com.Galrinix.CreateOneLinkHttpTask.IResponseListener p1)
         {
             try
@@ -369,7 +369,7 @@ namespace Com.Galrinix.Share
                 JniArgumentValue* __args = stackalloc JniArgumentValue[2];
                 __args[0] = new JniArgumentValue((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Object)p0).Handle);
                 __args[1] = new JniArgumentValue((p1 == null) ? IntPtr.Zero : ((global::Java.Lang.Object)p1).Handle);
-                _members.InstanceMethods.InvokeVirtualVoidMethod("generateLink.(Landroid/content/Context;Lcom/appsflyer/CreateOneLinkHttpTask$ResponseListener;)V", this, __args);
+                _members.InstanceMethods.InvokeVirtualVoidMethod("generateLink.(Landroid/content/Context;Lcom/galrinix/CreateOneLinkHttpTask$ResponseListener;)V", this, __args);
             }
             finally
             {
@@ -378,7 +378,7 @@ namespace Com.Galrinix.Share
             }
         }
 
-        // Metadata.xml XPath method reference: path="/api/package[@name='com.appsflyer.share']/class[@name='LinkGenerator']/method[@name='setBaseDeeplink' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
+        // Metadata.xml XPath method reference: path="/api/package[@name='com.galrinix.share']/class[@name='LinkGenerator']/method[@name='setBaseDeeplink' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
         static Delegate cb_setBaseDeeplink_Ljava_lang_String_;
 #pragma warning disable 0169
         static Delegate GetSetBaseDeeplink_Ljava_lang_String_Handler()
@@ -397,7 +397,7 @@ namespace Com.Galrinix.Share
         }
 #pragma warning restore 0169
 
-        [global::Android.Runtime.Register("setBaseDeeplink", "(Ljava/lang/String;)Lcom/appsflyer/share/LinkGenerator;", "GetSetBaseDeeplink_Ljava_lang_String_Handler")]
+        [global::Android.Runtime.Register("setBaseDeeplink", "(Ljava/lang/String;)Lcom/galrinix/share/LinkGenerator;", "GetSetBaseDeeplink_Ljava_lang_String_Handler")]
         public unsafe virtual global::Com.Galrinix.Share.LinkGenerator SetBaseDeeplink(string p0)
         {
             IntPtr native_p0 = JNIEnv.NewString(p0);
@@ -405,7 +405,7 @@ namespace Com.Galrinix.Share
             {
                 JniArgumentValue* __args = stackalloc JniArgumentValue[1];
                 __args[0] = new JniArgumentValue(native_p0);
-                var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod("setBaseDeeplink.(Ljava/lang/String;)Lcom/appsflyer/share/LinkGenerator;", this, __args);
+                var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod("setBaseDeeplink.(Ljava/lang/String;)Lcom/galrinix/share/LinkGenerator;", this, __args);
                 return global::Java.Lang.Object.GetObject<global::Com.Galrinix.Share.LinkGenerator>(__rm.Handle, JniHandleOwnership.TransferLocalRef);
             }
             finally
@@ -414,7 +414,7 @@ namespace Com.Galrinix.Share
             }
         }
 
-        // Metadata.xml XPath method reference: path="/api/package[@name='com.appsflyer.share']/class[@name='LinkGenerator']/method[@name='setBaseURL' and count(parameter)=3 and parameter[1][@type='java.lang.String'] and parameter[2][@type='java.lang.String'] and parameter[3][@type='java.lang.String']]"
+        // Metadata.xml XPath method reference: path="/api/package[@name='com.galrinix.share']/class[@name='LinkGenerator']/method[@name='setBaseURL' and count(parameter)=3 and parameter[1][@type='java.lang.String'] and parameter[2][@type='java.lang.String'] and parameter[3][@type='java.lang.String']]"
         static Delegate cb_setBaseURL_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_;
 #pragma warning disable 0169
         static Delegate GetSetBaseURL_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Handler()
@@ -435,7 +435,7 @@ namespace Com.Galrinix.Share
         }
 #pragma warning restore 0169
 
-        [global::Android.Runtime.Register("setBaseURL", "(Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;)Lcom/appsflyer/share/LinkGenerator;", "GetSetBaseURL_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Handler")]
+        [global::Android.Runtime.Register("setBaseURL", "(Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;)Lcom/galrinix/share/LinkGenerator;", "GetSetBaseURL_Ljava_lang_String_Ljava_lang_String_Ljava_lang_String_Handler")]
         public unsafe virtual global::Com.Galrinix.Share.LinkGenerator SetBaseURL(string p0, string p1, string p2)
         {
             IntPtr native_p0 = JNIEnv.NewString(p0);
@@ -447,7 +447,7 @@ namespace Com.Galrinix.Share
                 __args[0] = new JniArgumentValue(native_p0);
                 __args[1] = new JniArgumentValue(native_p1);
                 __args[2] = new JniArgumentValue(native_p2);
-                var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod("setBaseURL.(Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;)Lcom/appsflyer/share/LinkGenerator;", this, __args);
+                var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod("setBaseURL.(Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;)Lcom/galrinix/share/LinkGenerator;", this, __args);
                 return global::Java.Lang.Object.GetObject<global::Com.Galrinix.Share.LinkGenerator>(__rm.Handle, JniHandleOwnership.TransferLocalRef);
             }
             finally
@@ -458,7 +458,7 @@ namespace Com.Galrinix.Share
             }
         }
 
-        // Metadata.xml XPath method reference: path="/api/package[@name='com.appsflyer.share']/class[@name='LinkGenerator']/method[@name='setBrandDomain' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
+        // Metadata.xml XPath method reference: path="/api/package[@name='com.galrinix.share']/class[@name='LinkGenerator']/method[@name='setBrandDomain' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
         static Delegate cb_setBrandDomain_Ljava_lang_String_;
 #pragma warning disable 0169
         static Delegate GetSetBrandDomain_Ljava_lang_String_Handler()
@@ -477,7 +477,7 @@ namespace Com.Galrinix.Share
         }
 #pragma warning restore 0169
 
-        [global::Android.Runtime.Register("setBrandDomain", "(Ljava/lang/String;)Lcom/appsflyer/share/LinkGenerator;", "GetSetBrandDomain_Ljava_lang_String_Handler")]
+        [global::Android.Runtime.Register("setBrandDomain", "(Ljava/lang/String;)Lcom/galrinix/share/LinkGenerator;", "GetSetBrandDomain_Ljava_lang_String_Handler")]
         public unsafe virtual global::Com.Galrinix.Share.LinkGenerator SetBrandDomain(string p0)
         {
             IntPtr native_p0 = JNIEnv.NewString(p0);
@@ -485,7 +485,7 @@ namespace Com.Galrinix.Share
             {
                 JniArgumentValue* __args = stackalloc JniArgumentValue[1];
                 __args[0] = new JniArgumentValue(native_p0);
-                var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod("setBrandDomain.(Ljava/lang/String;)Lcom/appsflyer/share/LinkGenerator;", this, __args);
+                var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod("setBrandDomain.(Ljava/lang/String;)Lcom/galrinix/share/LinkGenerator;", this, __args);
                 return global::Java.Lang.Object.GetObject<global::Com.Galrinix.Share.LinkGenerator>(__rm.Handle, JniHandleOwnership.TransferLocalRef);
             }
             finally
@@ -494,7 +494,7 @@ namespace Com.Galrinix.Share
             }
         }
 
-        // Metadata.xml XPath method reference: path="/api/package[@name='com.appsflyer.share']/class[@name='LinkGenerator']/method[@name='setCampaign' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
+        // Metadata.xml XPath method reference: path="/api/package[@name='com.galrinix.share']/class[@name='LinkGenerator']/method[@name='setCampaign' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
         static Delegate cb_setCampaign_Ljava_lang_String_;
 #pragma warning disable 0169
         static Delegate GetSetCampaign_Ljava_lang_String_Handler()
@@ -513,7 +513,7 @@ namespace Com.Galrinix.Share
         }
 #pragma warning restore 0169
 
-        [global::Android.Runtime.Register("setCampaign", "(Ljava/lang/String;)Lcom/appsflyer/share/LinkGenerator;", "GetSetCampaign_Ljava_lang_String_Handler")]
+        [global::Android.Runtime.Register("setCampaign", "(Ljava/lang/String;)Lcom/galrinix/share/LinkGenerator;", "GetSetCampaign_Ljava_lang_String_Handler")]
         public unsafe virtual global::Com.Galrinix.Share.LinkGenerator SetCampaign(string p0)
         {
             IntPtr native_p0 = JNIEnv.NewString(p0);
@@ -521,7 +521,7 @@ namespace Com.Galrinix.Share
             {
                 JniArgumentValue* __args = stackalloc JniArgumentValue[1];
                 __args[0] = new JniArgumentValue(native_p0);
-                var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod("setCampaign.(Ljava/lang/String;)Lcom/appsflyer/share/LinkGenerator;", this, __args);
+                var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod("setCampaign.(Ljava/lang/String;)Lcom/galrinix/share/LinkGenerator;", this, __args);
                 return global::Java.Lang.Object.GetObject<global::Com.Galrinix.Share.LinkGenerator>(__rm.Handle, JniHandleOwnership.TransferLocalRef);
             }
             finally
@@ -530,7 +530,7 @@ namespace Com.Galrinix.Share
             }
         }
 
-        // Metadata.xml XPath method reference: path="/api/package[@name='com.appsflyer.share']/class[@name='LinkGenerator']/method[@name='setChannel' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
+        // Metadata.xml XPath method reference: path="/api/package[@name='com.galrinix.share']/class[@name='LinkGenerator']/method[@name='setChannel' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
         static Delegate cb_setChannel_Ljava_lang_String_;
 #pragma warning disable 0169
         static Delegate GetSetChannel_Ljava_lang_String_Handler()
@@ -549,7 +549,7 @@ namespace Com.Galrinix.Share
         }
 #pragma warning restore 0169
 
-        [global::Android.Runtime.Register("setChannel", "(Ljava/lang/String;)Lcom/appsflyer/share/LinkGenerator;", "GetSetChannel_Ljava_lang_String_Handler")]
+        [global::Android.Runtime.Register("setChannel", "(Ljava/lang/String;)Lcom/galrinix/share/LinkGenerator;", "GetSetChannel_Ljava_lang_String_Handler")]
         public unsafe virtual global::Com.Galrinix.Share.LinkGenerator SetChannel(string p0)
         {
             IntPtr native_p0 = JNIEnv.NewString(p0);
@@ -557,7 +557,7 @@ namespace Com.Galrinix.Share
             {
                 JniArgumentValue* __args = stackalloc JniArgumentValue[1];
                 __args[0] = new JniArgumentValue(native_p0);
-                var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod("setChannel.(Ljava/lang/String;)Lcom/appsflyer/share/LinkGenerator;", this, __args);
+                var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod("setChannel.(Ljava/lang/String;)Lcom/galrinix/share/LinkGenerator;", this, __args);
                 return global::Java.Lang.Object.GetObject<global::Com.Galrinix.Share.LinkGenerator>(__rm.Handle, JniHandleOwnership.TransferLocalRef);
             }
             finally
@@ -566,7 +566,7 @@ namespace Com.Galrinix.Share
             }
         }
 
-        // Metadata.xml XPath method reference: path="/api/package[@name='com.appsflyer.share']/class[@name='LinkGenerator']/method[@name='setDeeplinkPath' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
+        // Metadata.xml XPath method reference: path="/api/package[@name='com.galrinix.share']/class[@name='LinkGenerator']/method[@name='setDeeplinkPath' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
         static Delegate cb_setDeeplinkPath_Ljava_lang_String_;
 #pragma warning disable 0169
         static Delegate GetSetDeeplinkPath_Ljava_lang_String_Handler()
@@ -585,7 +585,7 @@ namespace Com.Galrinix.Share
         }
 #pragma warning restore 0169
 
-        [global::Android.Runtime.Register("setDeeplinkPath", "(Ljava/lang/String;)Lcom/appsflyer/share/LinkGenerator;", "GetSetDeeplinkPath_Ljava_lang_String_Handler")]
+        [global::Android.Runtime.Register("setDeeplinkPath", "(Ljava/lang/String;)Lcom/galrinix/share/LinkGenerator;", "GetSetDeeplinkPath_Ljava_lang_String_Handler")]
         public unsafe virtual global::Com.Galrinix.Share.LinkGenerator SetDeeplinkPath(string p0)
         {
             IntPtr native_p0 = JNIEnv.NewString(p0);
@@ -593,7 +593,7 @@ namespace Com.Galrinix.Share
             {
                 JniArgumentValue* __args = stackalloc JniArgumentValue[1];
                 __args[0] = new JniArgumentValue(native_p0);
-                var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod("setDeeplinkPath.(Ljava/lang/String;)Lcom/appsflyer/share/LinkGenerator;", this, __args);
+                var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod("setDeeplinkPath.(Ljava/lang/String;)Lcom/galrinix/share/LinkGenerator;", this, __args);
                 return global::Java.Lang.Object.GetObject<global::Com.Galrinix.Share.LinkGenerator>(__rm.Handle, JniHandleOwnership.TransferLocalRef);
             }
             finally
@@ -602,7 +602,7 @@ namespace Com.Galrinix.Share
             }
         }
 
-        // Metadata.xml XPath method reference: path="/api/package[@name='com.appsflyer.share']/class[@name='LinkGenerator']/method[@name='setReferrerCustomerId' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
+        // Metadata.xml XPath method reference: path="/api/package[@name='com.galrinix.share']/class[@name='LinkGenerator']/method[@name='setReferrerCustomerId' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
         static Delegate cb_setReferrerCustomerId_Ljava_lang_String_;
 #pragma warning disable 0169
         static Delegate GetSetReferrerCustomerId_Ljava_lang_String_Handler()
@@ -621,7 +621,7 @@ namespace Com.Galrinix.Share
         }
 #pragma warning restore 0169
 
-        [global::Android.Runtime.Register("setReferrerCustomerId", "(Ljava/lang/String;)Lcom/appsflyer/share/LinkGenerator;", "GetSetReferrerCustomerId_Ljava_lang_String_Handler")]
+        [global::Android.Runtime.Register("setReferrerCustomerId", "(Ljava/lang/String;)Lcom/galrinix/share/LinkGenerator;", "GetSetReferrerCustomerId_Ljava_lang_String_Handler")]
         public unsafe virtual global::Com.Galrinix.Share.LinkGenerator SetReferrerCustomerId(string p0)
         {
             IntPtr native_p0 = JNIEnv.NewString(p0);
@@ -629,7 +629,7 @@ namespace Com.Galrinix.Share
             {
                 JniArgumentValue* __args = stackalloc JniArgumentValue[1];
                 __args[0] = new JniArgumentValue(native_p0);
-                var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod("setReferrerCustomerId.(Ljava/lang/String;)Lcom/appsflyer/share/LinkGenerator;", this, __args);
+                var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod("setReferrerCustomerId.(Ljava/lang/String;)Lcom/galrinix/share/LinkGenerator;", this, __args);
                 return global::Java.Lang.Object.GetObject<global::Com.Galrinix.Share.LinkGenerator>(__rm.Handle, JniHandleOwnership.TransferLocalRef);
             }
             finally
@@ -638,7 +638,7 @@ namespace Com.Galrinix.Share
             }
         }
 
-        // Metadata.xml XPath method reference: path="/api/package[@name='com.appsflyer.share']/class[@name='LinkGenerator']/method[@name='setReferrerImageURL' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
+        // Metadata.xml XPath method reference: path="/api/package[@name='com.galrinix.share']/class[@name='LinkGenerator']/method[@name='setReferrerImageURL' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
         static Delegate cb_setReferrerImageURL_Ljava_lang_String_;
 #pragma warning disable 0169
         static Delegate GetSetReferrerImageURL_Ljava_lang_String_Handler()
@@ -657,7 +657,7 @@ namespace Com.Galrinix.Share
         }
 #pragma warning restore 0169
 
-        [global::Android.Runtime.Register("setReferrerImageURL", "(Ljava/lang/String;)Lcom/appsflyer/share/LinkGenerator;", "GetSetReferrerImageURL_Ljava_lang_String_Handler")]
+        [global::Android.Runtime.Register("setReferrerImageURL", "(Ljava/lang/String;)Lcom/galrinix/share/LinkGenerator;", "GetSetReferrerImageURL_Ljava_lang_String_Handler")]
         public unsafe virtual global::Com.Galrinix.Share.LinkGenerator SetReferrerImageURL(string p0)
         {
             IntPtr native_p0 = JNIEnv.NewString(p0);
@@ -665,7 +665,7 @@ namespace Com.Galrinix.Share
             {
                 JniArgumentValue* __args = stackalloc JniArgumentValue[1];
                 __args[0] = new JniArgumentValue(native_p0);
-                var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod("setReferrerImageURL.(Ljava/lang/String;)Lcom/appsflyer/share/LinkGenerator;", this, __args);
+                var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod("setReferrerImageURL.(Ljava/lang/String;)Lcom/galrinix/share/LinkGenerator;", this, __args);
                 return global::Java.Lang.Object.GetObject<global::Com.Galrinix.Share.LinkGenerator>(__rm.Handle, JniHandleOwnership.TransferLocalRef);
             }
             finally
@@ -674,7 +674,7 @@ namespace Com.Galrinix.Share
             }
         }
 
-        // Metadata.xml XPath method reference: path="/api/package[@name='com.appsflyer.share']/class[@name='LinkGenerator']/method[@name='setReferrerName' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
+        // Metadata.xml XPath method reference: path="/api/package[@name='com.galrinix.share']/class[@name='LinkGenerator']/method[@name='setReferrerName' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
         static Delegate cb_setReferrerName_Ljava_lang_String_;
 #pragma warning disable 0169
         static Delegate GetSetReferrerName_Ljava_lang_String_Handler()
@@ -693,7 +693,7 @@ namespace Com.Galrinix.Share
         }
 #pragma warning restore 0169
 
-        [global::Android.Runtime.Register("setReferrerName", "(Ljava/lang/String;)Lcom/appsflyer/share/LinkGenerator;", "GetSetReferrerName_Ljava_lang_String_Handler")]
+        [global::Android.Runtime.Register("setReferrerName", "(Ljava/lang/String;)Lcom/galrinix/share/LinkGenerator;", "GetSetReferrerName_Ljava_lang_String_Handler")]
         public unsafe virtual global::Com.Galrinix.Share.LinkGenerator SetReferrerName(string p0)
         {
             IntPtr native_p0 = JNIEnv.NewString(p0);
@@ -701,7 +701,7 @@ namespace Com.Galrinix.Share
             {
                 JniArgumentValue* __args = stackalloc JniArgumentValue[1];
                 __args[0] = new JniArgumentValue(native_p0);
-                var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod("setReferrerName.(Ljava/lang/String;)Lcom/appsflyer/share/LinkGenerator;", this, __args);
+                var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod("setReferrerName.(Ljava/lang/String;)Lcom/galrinix/share/LinkGenerator;", this, __args);
                 return global::Java.Lang.Object.GetObject<global::Com.Galrinix.Share.LinkGenerator>(__rm.Handle, JniHandleOwnership.TransferLocalRef);
             }
             finally
@@ -710,7 +710,7 @@ namespace Com.Galrinix.Share
             }
         }
 
-        // Metadata.xml XPath method reference: path="/api/package[@name='com.appsflyer.share']/class[@name='LinkGenerator']/method[@name='setReferrerUID' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
+        // Metadata.xml XPath method reference: path="/api/package[@name='com.galrinix.share']/class[@name='LinkGenerator']/method[@name='setReferrerUID' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
         static Delegate cb_setReferrerUID_Ljava_lang_String_;
 #pragma warning disable 0169
         static Delegate GetSetReferrerUID_Ljava_lang_String_Handler()
@@ -729,7 +729,7 @@ namespace Com.Galrinix.Share
         }
 #pragma warning restore 0169
 
-        [global::Android.Runtime.Register("setReferrerUID", "(Ljava/lang/String;)Lcom/appsflyer/share/LinkGenerator;", "GetSetReferrerUID_Ljava_lang_String_Handler")]
+        [global::Android.Runtime.Register("setReferrerUID", "(Ljava/lang/String;)Lcom/galrinix/share/LinkGenerator;", "GetSetReferrerUID_Ljava_lang_String_Handler")]
         public unsafe virtual global::Com.Galrinix.Share.LinkGenerator SetReferrerUID(string p0)
         {
             IntPtr native_p0 = JNIEnv.NewString(p0);
@@ -737,7 +737,7 @@ namespace Com.Galrinix.Share
             {
                 JniArgumentValue* __args = stackalloc JniArgumentValue[1];
                 __args[0] = new JniArgumentValue(native_p0);
-                var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod("setReferrerUID.(Ljava/lang/String;)Lcom/appsflyer/share/LinkGenerator;", this, __args);
+                var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod("setReferrerUID.(Ljava/lang/String;)Lcom/galrinix/share/LinkGenerator;", this, __args);
                 return global::Java.Lang.Object.GetObject<global::Com.Galrinix.Share.LinkGenerator>(__rm.Handle, JniHandleOwnership.TransferLocalRef);
             }
             finally
@@ -746,6 +746,6 @@ namespace Com.Galrinix.Share
             }
         }
 
-        static readonly JniPeerMembers _members = new XAPeerMembers("com/appsflyer/share/LinkGenerator", typeof(LinkGenerator));
+        static readonly JniPeerMembers _members = new XAPeerMembers("com/galrinix/share/LinkGenerator", typeof(LinkGenerator));
     }
 }
