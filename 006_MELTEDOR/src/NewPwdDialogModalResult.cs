@@ -1,11 +1,8 @@
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Ioc;
-using GalaSoft.MvvmLight.Provider;
 using PLEE;
 using PLEE.AppServices;
-using PLEE.Configuration;
 using PLEE.Platform;
-using PLEE.Configuration.Controls;
 using PLEE.ServiceModel;
 using PLEE.ServiceModel.Account;
 using PLEE.Services;
@@ -13,7 +10,6 @@ using PLEE.ViewModels;
 using PLEE.ViewModels.Account;
 using Xamarin.Forms;
 using GalaSoft.MvvmLight.Command;
-using PLEE.ViewModels.MemberCare;
 using MELTEDOR.Services;
 
 namespace MELTEDOR

@@ -1,4 +1,4 @@
-using MELNOVIK;
+using PLEE;
 
 namespace MELTEDOR {
     /// <summary>

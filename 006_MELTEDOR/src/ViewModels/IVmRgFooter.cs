@@ -1,9 +1,7 @@
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Ioc;
-using PLEE.Configuration;
 using PLEE.Services;
 using PLEE.ViewModels;
-using MELTEDOR.AppServices;
 using PLEE.AppServices;
 using PLEE.ServiceModel;
 

@@ -5,31 +5,18 @@ namespace MELTEDOR.ViewModels
 	using System.Threading.Tasks;
 	using GalaSoft.MvvmLight.Command;
 	using GalaSoft.MvvmLight.Ioc;
-	using MELTEDOR.Config;
-	using MELTEDOR.Indigo.Entities;
-	using MELTEDOR.PointsProgram;
-	using MELNOVIK.Model;
-	using MELNOVIK.Model.Account;
-	using MELNOVIK.Model.Geolocation;
-	using MELNOVIK.AppServices;
-	using MELNOVIK.Config.Partners;
-	using MELNOVIK.Controls;
-	using MELNOVIK.Extensions;
-	using MELNOVIK.Geoloc;
-	using MELNOVIK.Indigo.Models;
-	using MELNOVIK.Indigo.Models.SPORTS;
-	using MELNOVIK.Platform;
-	using MELNOVIK.Platform.Models;
-	using MELNOVIK.Services;
-	using MELNOVIK.ServiceModel;
-	using MELNOVIK.ServiceModel.Account;
-	using MELNOVIK.ServiceModel.GeoComply;
-	using MELNOVIK.ServiceModel.Geolocation;
-	using MELNOVIK.Spotbreeze;
-	using MELNOVIK.ViewModels;
+	using PLEE.Model;
+	using PLEE.Model.Account;
+	using PLEE.AppServices;
+	using PLEE.Controls;
+	using PLEE.Geoloc;
+	using PLEE.Platform;
+	using PLEE.Services;
+	using PLEE.ServiceModel;
+	using PLEE.ServiceModel.Account;
+	using PLEE.ViewModels;
 	using Xamarin.Forms;
-	using Authentication;
-    using MELNOVIK.AppsFlyer;
+    using PLEE.AppsFlyer;
 
 	/// <summary>
 	/// MELTEDOR main page view model.
@@ -142,9 +129,9 @@ namespace MELTEDOR.ViewModels
         /// <param name="value">Login type value.</param>
         private void DynamicValueStore(string value)
         {
-            // A null or empty login type is stored as "acctnumber". The save is not awaited, so it
+            // A null or empty login type is stored as AccountNumber. The save is not awaited, so it
             // can still be running when this returns.
-            Application.Current.Properties["DynamicOption"] = string.IsNullOrEmpty(value) ? "AcctNumber".ToLower() : value;
+            Application.Current.Properties["DynamicOption"] = string.IsNullOrEmpty(value) ? LoginType.AccountNumber.ToString() : value;
             Application.Current.SavePropertiesAsync();
         }
 
@@ -556,7 +543,7 @@ namespace MELTEDOR.ViewModels
                         AddBusy("Acquiring location...");
                     });
 
-                    if (await MELNOVIK.Platform.Helpers.CheckLocationServicePermissionsAndShowAlert())
+                    if (await PLEE.Platform.Helpers.CheckLocationServicePermissionsAndShowAlert())
                     {
                         // Cleared before each check so that an earlier PlayerValidLocationChanged
                         // does not count as a cancel for this bet.
@@ -708,10 +695,11 @@ namespace MELTEDOR.ViewModels
 				throw new ArgumentNullException("Session cookie not found");
 			}
 
-			isEmail = Settings.LoginType == MELNOVIK.Model.Account.LoginType.Email;
+			isEmail = Settings.LoginType == PLEE.Model.Account.LoginType.Email;
 			LoginTypeValue = Settings.LoginType.ToString();
 			KeypadTypeValue = Settings.ConfigStore.GetValue("MobileService.App.Login.KeyPad", "Numeric".ToLower());
-			// Stores the login type for registration. An empty value is stored as "acctnumber".
+			DynamicLoginKeypadvalue = KeypadTypeValue;
+			// Stores the login type for registration. An empty value is stored as AccountNumber.
 			DynamicValueStore(LoginTypeValue);
 
 			// Navigate to initial uri.
@@ -746,6 +734,7 @@ namespace MELTEDOR.ViewModels
         protected override async void AfterLogin()
         {
             base.AfterLogin();
+            LoggedIn?.Invoke(this, EventArgs.Empty);
             // Same session-cookie rule as AfterInit. A re-login gets a new landing URL built from
             // the current session id.
             var sessionCookie = SvcFactory.GetCookies()["ASP.NET_SessionId"];
@@ -774,7 +763,7 @@ namespace MELTEDOR.ViewModels
 				LoggedOut?.Invoke(this, new MeltedorLogoutEventArgs("LOGOUTCALLBACK"));
 				// Cookies are cleared before AfterInit so it reads the new session cookie, not the
 				// old one.
-				DependencyService.Get<MELNOVIK.Services.IClearCookies>().ClearAllCookies();
+				DependencyService.Get<PLEE.Services.IClearCookies>().ClearAllCookies();
 				AfterInit();
 			}
 			else if (MeltedorEventName.ToLower().Equals("passwordlogout"))
@@ -814,7 +803,7 @@ namespace MELTEDOR.ViewModels
 
         public void OpenRateMyApp()
         {
-            MELNOVIK.Services.Messaging.Send(this, MELNOVIK.Services.MessageType.SendRateMyAppOpen);
+            PLEE.Services.Messaging.Send(this, PLEE.Services.MessageType.SendRateMyAppOpen);
         }
 
         public string SendDefaultBetAmount()
@@ -858,7 +847,7 @@ namespace MELTEDOR.ViewModels
                                 DeviceId = AppEvent.Instance.DeviceId       
 							});
                         //AF Call to track KYC Localy
-                        if (resp.KycStatus == MELNOVIK.Model.Account.KycStatus.Sucessful)
+                        if (resp.KycStatus == PLEE.Model.Account.KycStatus.Sucessful)
                         {
                             var eventTrackingService = DependencyService.Get<IEventTrackerService>();
                             if (eventTrackingService != null)
@@ -984,7 +973,7 @@ namespace MELTEDOR.ViewModels
 		/// <summary>
 		/// Load VMInitializing page
 		/// </summary>
-		public async void LoadVMInitializing(MELNOVIK.ViewModels.Environment resp)
+		public async void LoadVMInitializing(PLEE.ViewModels.Environment resp)
 		{
 			// The chosen environment is stored before initializing, so VmInitializing and the
 			// following AfterInit use it.
@@ -1113,7 +1102,7 @@ namespace MELTEDOR.ViewModels
         {
             // After a password change, the returned e-mail is saved as the user name for the next
             // login.
-            if (result.ModalResult == PasswordExpireDialogModalResult.CloseOk)
+            if (result.ModalResult == NewPwdDialogModalResult.OpenLogin)
             {
                 SaveUserName(result.Email);
             }

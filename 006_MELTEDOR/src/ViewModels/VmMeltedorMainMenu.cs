@@ -1,8 +1,5 @@
 using PLEE.AppServices;
-using PLEE.Model.Core;
-using PLEE.Model.Features;
 using PLEE.Services;
-using PLEE.ServiceModel.Mobile;
 using PLEE.ViewModels;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Ioc;
@@ -98,7 +95,7 @@ namespace MELTEDOR.ViewModels
                 var apiService = SimpleIoc.Default.GetInstance<IApiServiceFactory>().CreateMobilePlayerService();
                 var balancesResponse = await apiService.GetBalance();
 
-                Messaging.Send( this, MessageType.PlayerBalancesUpdated, balancesResponse );
+                Messaging.Send( this, MessageType.BalanceUpdated, balancesResponse );
             }
             catch ( Exception ex )
             {

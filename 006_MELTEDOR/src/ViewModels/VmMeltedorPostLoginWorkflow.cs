@@ -1,6 +1,5 @@
 using PLEE.Model.Account;
 using PLEE.ServiceModel.Account;
-using PLEE.Configuration;
 using PLEE.Services;
 using PLEE.ViewModels;
 using GalaSoft.MvvmLight.Command;
@@ -80,7 +79,7 @@ namespace MELTEDOR.ViewModels
 
                 // Host "NoSso" means the server could not create a session; the login is cancelled
                 // after the alert.
-                if ( uri.Host == "NoSso" )
+                if ( uri.Host.ToLower() == "nosso" )
                 {
                     await Interact.DisplayAlert("Error", "Your login failed due to a technical problem. Please try again later.", "OK");
                     _alreadyCompleted = true;

@@ -1,12 +1,12 @@
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Ioc;
-using MELNOVIK.Platform;
-using MELNOVIK.ServiceModel.Account;
-using MELNOVIK.Services;
+using PLEE.Platform;
+using PLEE.ServiceModel.Account;
+using PLEE.Services;
 using System;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using MELNOVIK.ViewModels;
+using PLEE.ViewModels;
 using Xamarin.Forms;
 
 namespace MELTEDOR.ViewModels

@@ -1,7 +1,7 @@
 using GalaSoft.MvvmLight.Ioc;
-using MELNOVIK.Platform;
-using MELNOVIK.Services;
-using MELNOVIK.ViewModels;
+using PLEE.Platform;
+using PLEE.Services;
+using PLEE.ViewModels;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 

@@ -1,15 +1,14 @@
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Ioc;
-using MELNOVIK;
-using MELNOVIK.AppServices;
-using MELNOVIK.Configuration.Common;
-using MELNOVIK.Model;
-using MELNOVIK.Platform;
-using MELNOVIK.ServiceModel;
-using MELNOVIK.ServiceModel.Account;
-using MELNOVIK.Services;
-using MELNOVIK.ViewModels;
+using PLEE;
+using PLEE.AppServices;
+using PLEE.Model;
+using PLEE.Platform;
+using PLEE.ServiceModel;
+using PLEE.ServiceModel.Account;
+using PLEE.Services;
+using PLEE.ViewModels;
 using System;
 using System.Threading.Tasks;
 using Xamarin.Forms;
@@ -103,6 +102,7 @@ namespace MELTEDOR.ViewModels
                 {
                     _value1 = value;
                     this.RaisePropertyChanged(nameof(Value1));
+                    SubmitCommand.RaiseCanExecuteChanged();
                 }
             }
         }
@@ -119,6 +119,7 @@ namespace MELTEDOR.ViewModels
                 {
                     _value2 = value;
                     this.RaisePropertyChanged(nameof(Value2));
+                    SubmitCommand.RaiseCanExecuteChanged();
                 }
             }
         }
@@ -135,6 +136,7 @@ namespace MELTEDOR.ViewModels
                 {
                     _value3 = value;
                     this.RaisePropertyChanged(nameof(Value3));
+                    SubmitCommand.RaiseCanExecuteChanged();
                 }
             }
         }
@@ -151,6 +153,7 @@ namespace MELTEDOR.ViewModels
                 {
                     _value4 = value;
                     this.RaisePropertyChanged(nameof(Value4));
+                    SubmitCommand.RaiseCanExecuteChanged();
                 }
             }
         }
@@ -167,6 +170,7 @@ namespace MELTEDOR.ViewModels
                 {
                     _value5 = value;
                     this.RaisePropertyChanged(nameof(Value5));
+                    SubmitCommand.RaiseCanExecuteChanged();
                 }
             }
         }
@@ -183,6 +187,7 @@ namespace MELTEDOR.ViewModels
                 {
                     _value6 = value;
                     this.RaisePropertyChanged(nameof(Value6));
+                    SubmitCommand.RaiseCanExecuteChanged();
                 }
             }
         }
@@ -355,8 +360,8 @@ namespace MELTEDOR.ViewModels
         }
 
         /// <summary>
-        /// The only completion in this file is cancellation, which throws TaskCanceledException to
-        /// the awaiter of Execute.
+        /// Completed with the login when the code is right; cancellation throws
+        /// TaskCanceledException to the awaiter of Execute.
         /// </summary>
         private readonly TaskCompletionSource<LoginDialogResult> _modalCompletionSource = new TaskCompletionSource<LoginDialogResult>();
 
@@ -444,6 +449,38 @@ namespace MELTEDOR.ViewModels
         private void ClearValues()
         {
             Value1 = Value2 = Value3 = Value4 = Value5 = Value6 = string.Empty;
+        }
+
+        /// <summary>
+        /// The server checks the code typed: a right one ends the dialog with the player logged
+        /// in, a wrong one is told and the boxes are emptied for another try.
+        /// </summary>
+        private async void SubmitCommandExecute()
+        {
+            const string busyMessage = "Verifying code...";
+            AddBusy(busyMessage);
+            try
+            {
+                var resp = await _svcFactory.CreateMobilePlayerService().VerifyLoginOTP(UserEmail, Value1 + Value2 + Value3 + Value4 + Value5 + Value6);
+                _stopLoop = true;
+                Messaging.Unsubscribe<bool>(this, MessageType.AppWentToBackground);
+                Messaging.Unsubscribe<int>(this, MessageType.AppWentToForeground);
+                _modalCompletionSource.SetResult(new LoginDialogResult { ModalResult = LoginDialogModalResult.CloseOk, LoginResp = resp });
+            }
+            catch (ApiFaultException2 ex)
+            {
+                ClearValues();
+                await _interact.DisplayAlert("Multi-factor authentication failed", ex.ErrorMessage(), "OK");
+            }
+            catch (Exception ex)
+            {
+                await _notify.HandleException(ex);
+            }
+            finally
+            {
+                RemoveBusy(busyMessage);
+                SubmitCommand.RaiseCanExecuteChanged();
+            }
         }
 
         private void RequestOTPCommandExecute()
@@ -719,7 +756,7 @@ namespace MELTEDOR.ViewModels
         }
 
         /// <summary>
-        /// Resolves when the dialog is cancelled; awaiting a cancelled task throws
+        /// Resolves with the login, or when the dialog is cancelled; awaiting a cancelled task throws
         /// TaskCanceledException.
         /// </summary>
         internal Task<LoginDialogResult> Execute()

@@ -5,7 +5,6 @@ using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Ioc;
 using PLEE.AppServices;
-using PLEE.Configuration;
 using PLEE.Services;
 using PLEE.ViewModels;
 using PLEE.ServiceModel.Account;
@@ -350,7 +349,7 @@ namespace MELTEDOR.ViewModels
                 {
                     // Success ends the modal; on failure the completion source is left pending so
                     // the user can try again.
-                    _modalCompletionSource.SetResult(LoginDialogResult.AutoLoginPerformed);
+                    _modalCompletionSource.SetResult(new LoginDialogResult { ModalResult = LoginDialogModalResult.CloseOk, LoginResp = responseObject.LoginResp });
                 }
                 else
                     await _notify.CheckStatusResponse(responseObject);
@@ -364,7 +363,7 @@ namespace MELTEDOR.ViewModels
                 // shown and the dialog stays open.
                 if (result1 == 64)
                 {
-                    _modalCompletionSource.SetResult(LoginDialogResult.VerifyAttemptsExceeded);
+                    _modalCompletionSource.SetResult(new LoginDialogResult { ModalResult = LoginDialogModalResult.VerifyAttemptsExceeded });
                 }
                 else
                     await _notify.HandleException(apiFaultEx);
