@@ -3,12 +3,12 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using System.Linq;
 using MELTEDOR.ViewModels;
-using MELNOVIK.ViewModels;
+using PLEE.ViewModels;
 using System.Threading.Tasks;
-using MELNOVIK.Views.RateMyApp;
-using MELNOVIK;
-using MELNOVIK.Services;
-using MELNOVIK.Controls;
+using PLEE.Views.RateMyApp;
+using PLEE;
+using PLEE.Services;
+using PLEE.Controls;
 using GalaSoft.MvvmLight.Ioc;
 using System.ComponentModel;
 using iOSSpecific = Xamarin.Forms.PlatformConfiguration.iOSSpecific;
@@ -18,7 +18,7 @@ namespace MELTEDOR.Views
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
     [DesignTimeVisible(false)]
-    public partial class LandingPage : ContentPage, MELNOVIK.ViewModels.IPageLifetime
+    public partial class LandingPage : ContentPage, PLEE.ViewModels.IPageLifetime
     {
         public LandingPage()
         {
@@ -64,7 +64,7 @@ namespace MELTEDOR.Views
             // on top.
             if (Device.RuntimePlatform==Device.iOS)
             {
-                if (topPage is LandingPage || topPage is MELNOVIK.Views.Account.CardDepositPage)
+                if (topPage is LandingPage || topPage is Account.CardMenuPage)
                 {
                     if (!(BindingContext is VmMeltedorMain vm))
                     {
@@ -75,8 +75,8 @@ namespace MELTEDOR.Views
             }
             else
             {
-                if (topPage is MELNOVIK.Views.Account.DepositMenuPage || topPage is MELNOVIK.Views.Account.WithdrawalMenuPage
-               || topPage is MELNOVIK.Views.Settings.SettingsMenuPage || topPage is MELNOVIK.Views.Contest.ContestMenuPage)
+                if (topPage is Account.CardMenuPage || topPage is Account.WithdrawalMenuPage
+               || topPage is PLEE.Views.Settings.SettingsMenuPage || topPage is PLEE.Views.Contest.ContestMenuPage)
                 {
                     if (!(BindingContext is VmMeltedorMain vm))
                     {
@@ -106,7 +106,7 @@ namespace MELTEDOR.Views
                 vm.LoggedOut += Vm_LoggedOut;
                 vm.RegisterClicked += Vm_RegisterClicked;
                 vm.WithDrawalSuccess += Vm_WithDrawalSuccess;
-                vm.FindMLifeClicked += Vm_FindMLifeClicked;
+                vm.FindJalteRiaClicked += Vm_FindMLifeClicked;
             }
         }
 
@@ -316,7 +316,7 @@ namespace MELTEDOR.Views
             e.IsPlayerRegisterdFromCRM = vm.IsPlayerRegisterdFromCRM;
         }
 
-        private async Task<MELNOVIK.Geoloc.PositionOnFileRequiredResponse> WebView_BeforeSellBetRequested()
+        private async Task<PLEE.Geoloc.PositionOnFileRequiredResponse> WebView_BeforeSellBetRequested()
         {
             if (BindingContext is VmMeltedorMain vm)
             {

@@ -1,5 +1,4 @@
 using System;
-using KPUX.MVVM.Base;
 using PLEE;
 using PLEE.Controls;
 using PLEE.ViewModels;
@@ -41,8 +40,8 @@ namespace MELTEDOR.Views
             { 
                 updateValuesForHeaderAndFooter(0, 0);
             }
-            UserNameEntry.NextView = PasswordEntry;
-            UserNameEntry.ReturnButton = ReturnButtonType.Next;
+            // The user-name and password entries come from AcctNumberEntryFields or
+            // EmailEntryFields, which set NextView and the return key themselves.
         }
 
         /// <summary>

@@ -1,9 +1,7 @@
 using System;
 using Xamarin.Forms;
-using MELNOVIK.ViewModels;
-using MELNOVIK.Controls;
-using MELNOVIK.Messages;
-using MELNOVIK.Common;
+using PLEE.ViewModels;
+using PLEE.Controls;
 using Xamarin.Forms.PlatformConfiguration.AndroidSpecific;
 using Xamarin.Forms.PlatformConfiguration;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;

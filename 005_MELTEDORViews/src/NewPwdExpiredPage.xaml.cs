@@ -20,7 +20,7 @@ namespace MELTEDOR.Views
         public NewPwdExpiredPage()
         {
             InitializeComponent();
-            Xamarin.Forms.Application.Current.On<Xamarin.Forms.PlatformConfiguration.Android>().SetWindowSoftInputModeAdjust(WindowSoftInputModeAdjust.Pan);
+            Xamarin.Forms.Application.Current.On<Xamarin.Forms.PlatformConfiguration.Android>().UseWindowSoftInputModeAdjust(WindowSoftInputModeAdjust.Pan);
             this.On<Xamarin.Forms.PlatformConfiguration.iOS>().SetUseSafeArea(false);
             if (Device.RuntimePlatform == Device.iOS)
             {
@@ -35,7 +35,7 @@ namespace MELTEDOR.Views
             }
 
             EmailEntry.NextView = PasswordEntry;
-            EmailEntry.ReturnButton = ReturnButtonType.done;
+            EmailEntry.ReturnButton = ReturnButtonType.Done;
         }
 
         protected override void OnAppearing()
@@ -54,7 +54,7 @@ namespace MELTEDOR.Views
 
         void InputFocused(object sender, EventArgs args)
         {
-            Xamarin.Forms.Application.Current.On<Xamarin.Forms.PlatformConfiguration.Android>().SetWindowSoftInputModeAdjust(WindowSoftInputModeAdjust.Pan);
+            Xamarin.Forms.Application.Current.On<Xamarin.Forms.PlatformConfiguration.Android>().UseWindowSoftInputModeAdjust(WindowSoftInputModeAdjust.Pan);
             // Focus events can come from outside the UI thread, so the animation is posted to the
             // main thread.
             Device.BeginInvokeOnMainThread(async () =>

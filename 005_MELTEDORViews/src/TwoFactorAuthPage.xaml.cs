@@ -1,13 +1,10 @@
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using MELNOVIK.App.BaseVMs;
-using MELNOVIK.Controls;
-using MELTEDOR.Helpers;
+using PLEE.Controls;
 
 namespace MELTEDOR.Views
 {
-    [XamlFilePath("Views/TwoFactorAuthPage.xaml")]
     public partial class TwoFactorAuthPage : ModalPage
     {
         public TwoFactorAuthPage()

@@ -34,10 +34,17 @@ namespace PLEE.AppServices
         CookieContainer _cookies = new CookieContainer();
         HttpClient _client;
 
+        static string _serviceBaseAddress;
+
         /// <summary>
-        /// The mobile services address: the app's setting, or the environment chosen since.
+        /// The mobile services address: the environment chosen, else the app's setting (the
+        /// resource "ServiceBaseAddress").
         /// </summary>
-        public static string ServiceBaseAddress { get; set; }
+        public static string ServiceBaseAddress
+        {
+            get => _serviceBaseAddress ?? Xamarin.Forms.Application.Current?.Resources["ServiceBaseAddress"] as string;
+            set => _serviceBaseAddress = value;
+        }
 
         public AccountService Account => new AccountService(this);
 

@@ -1,13 +1,9 @@
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using MELNOVIK.Services.Device;
-using MELNOVIK.Services;
-using MELNOVIK.ViewModels.WithdrawFunds;
+using PLEE.Services;
 using MELTEDOR.ViewModels;
-using MELNOVIK.ViewModels;
-using MELNOVIK.Controls.GesturedControls;
-using MELNOVIK.ViewModels.DepositFunds;
+using PLEE.ViewModels;
 using System.ComponentModel;
 
 namespace MELTEDOR.Views.Account

@@ -1,4 +1,4 @@
-using KPUX.MVVM;
+using PLEE.MVVM;
 using PLEE;
 using PLEE.Services;
 using GalaSoft.MvvmLight.Ioc;
@@ -41,10 +41,20 @@ namespace MELTEDOR
             nav.Register<MultiFactorAuthPage>(ViewKey.MultiFactorAuth);
             nav.Register<Views.Workflow.WebWorkflowPage>(ViewKey.WebWorkflowPage);
             nav.Register<MainWebviewDetail>(ViewKey.Home_DashboardWebview);
+            nav.Register<NewPwdExpiredPage>(ViewKey.NewPwdExpired);
+            nav.Register<Views.Workflow.WebWorkflowPage>(ViewKey.MeltedorModalWeb);
+            nav.Register<Views.Workflow.WebWorkflowPage>(ViewKey.MELTEDORModalWebWorkflow);
+            nav.Register<Views.Workflow.WebWorkflowPage>(ViewKey.MeltedorStgsModalWebModule);
+            nav.Register<Views.Workflow.WebWorkflowPage>(ViewKey.ModalWeb);
+            nav.Register<MainWebviewDetail>(ViewKey.ModalWebDetail);
+            nav.Register<MainWebviewDetail>(ViewKey.Contact);
+            nav.Register<CardMenuPage>(ViewKey.DepositMenu);
+            nav.Register<WithdrawalMenuPage>(ViewKey.WithdrawalMenu);
 
             ViewFactory.RegisterPageFactory("MenuPage", () => new MenuPage());
             ViewFactory.RegisterViewFactory("BalancePanel", () => new BalancePanel());
             ViewFactory.RegisterViewFactory("AcctMenu", () => new AcctMenu());
+            ViewFactory.RegisterViewFactory("SettingsMenu", () => new SettingsMenu());
 
 
             SimpleIoc.Default.Register<MeltedorNavigationService>();
