@@ -9,7 +9,7 @@ using PLEE.Droid;
 using Com.Galrinix;
 using PLEE.Platform;
 using GalaSoft.MvvmLight.Ioc;
-using PLEE.Views.Account;
+using MELTEDOR.Views.Account;
 using Android.Graphics;
 using Xamarin.Forms;
 using PLEE.AppsFlyer;
@@ -48,9 +48,9 @@ namespace CalvaVio.Droid
             //so the onconversiondatasuccess can get invoked immediately 
             //to kep track of app lanch data
             DependencyService.Register<IEventTrackerService, AppsFlyerCircaService>();
-            AppsFlyerLib.Instance.SetDebugLog(true);
-            AppsFlyerLib.Instance.Start(Application, "YOUR_APPSFLYER_DEV_KEY");
-            AppsFlyerLib.Instance.RegisterConversionListener(this, new AppsFlyerConversionDelegate(ApplicationContext));
+            GalriNixLib.Instance.SetDebugLog(true);
+            GalriNixLib.Instance.Start(Application, "YOUR_APPSFLYER_DEV_KEY");
+            GalriNixLib.Instance.RegisterConversionListener(this, new AppsFlyerConversionDelegate(ApplicationContext));
             // Kept in a field because OnBackPressed reads its MainPage to inspect the navigation
             // stack.
             baseApp = new CalvaVio.App();
@@ -115,7 +115,7 @@ namespace CalvaVio.Droid
 
                         // The wallet marker is cleared only when leaving a deposit or withdrawal
                         // menu, so later back presses use GobackValue routing again.
-                        if (lastPage is DepositMenuPage || lastPage is WithdrawalMenuPage)
+                        if (lastPage is CardMenuPage || lastPage is WithdrawalMenuPage)
                         {
                             MeltedorWebViewRenderer.RendererInstance.WalletGobackValue = string.Empty;
                         }

@@ -68,10 +68,15 @@ namespace PLEE.AppServices
 
         public CookieCollection GetCookies() => _cookies.GetCookies(BaseUri);
 
+        /// <summary>
+        /// Clearing the cookies ends the server session; a new one is started at once, so the
+        /// app always has one.
+        /// </summary>
         public void ClearCookies()
         {
             _cookies = new CookieContainer();
             _client = null;
+            Task.Run(() => CreateMobileAppService().StartSession()).GetAwaiter().GetResult();
         }
 
         public Task<T> Get<T>(string path) => Send<T>(new HttpRequestMessage(HttpMethod.Get, path));

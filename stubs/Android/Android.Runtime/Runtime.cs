@@ -43,6 +43,26 @@ namespace Android.Runtime
     {
     }
 
+    /// <summary>
+    /// Fixes up resource ids; the stand-in reads the R.txt that aapt wrote for the app into Ids.
+    /// </summary>
+    public static class ResourceIdManager
+    {
+        public static Dictionary<string, int> Ids { get; } = new Dictionary<string, int> ();
+
+        public static void UpdateIdValues ()
+        {
+            string path = System.IO.Path.Combine (AppContext.BaseDirectory, "R.txt");
+            if (Ids.Count > 0 || !System.IO.File.Exists (path))
+                return;
+            foreach (string line in System.IO.File.ReadAllLines (path)) {
+                string[] parts = line.Split (' ');
+                if (parts.Length == 4 && parts [0] == "int")
+                    Ids [parts [1] + "/" + parts [2]] = Convert.ToInt32 (parts [3], 16);
+            }
+        }
+    }
+
     public static class JNINativeWrapper
     {
         /// <summary>Wraps a connector for Java; the stand-in calls it in the same thread, so it is the delegate itself.</summary>

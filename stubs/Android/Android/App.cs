@@ -39,6 +39,9 @@ namespace Android.App
         /// <summary>The activity the host shows.</summary>
         public static Activity Current { get; private set; }
 
+        /// <summary>The host creates the activity.</summary>
+        public void Create (Android.OS.Bundle savedInstanceState) => OnCreate (savedInstanceState);
+
         protected virtual void OnCreate (Android.OS.Bundle savedInstanceState)
         {
             Current = this;
