@@ -39,14 +39,16 @@ namespace PLEE
         }
 
         /// <summary>
-        /// Registers a service once, so a second start of the app keeps the first.
+        /// Registers a service for this app: a second start of the app (a new activity) gets its
+        /// own services, main view model and main page.
         /// </summary>
         static void Register<T>(Func<T> factory) where T : class
         {
-            if (!SimpleIoc.Default.IsRegistered<T>())
+            if (SimpleIoc.Default.IsRegistered<T>())
             {
-                SimpleIoc.Default.Register(factory);
+                SimpleIoc.Default.Unregister<T>();
             }
+            SimpleIoc.Default.Register(factory);
         }
 
         /// <summary>

@@ -17,10 +17,11 @@ namespace PLEE.Droid
         {
             base.OnCreate(savedInstanceState);
             Android.App.Application.Use(Application);
-            if (!SimpleIoc.Default.IsRegistered<IPlatform>())
+            if (SimpleIoc.Default.IsRegistered<IPlatform>())
             {
-                SimpleIoc.Default.Register<IPlatform>(() => new AndroidPlatform(this));
+                SimpleIoc.Default.Unregister<IPlatform>();
             }
+            SimpleIoc.Default.Register<IPlatform>(() => new AndroidPlatform(this));
             DependencyService.Register<IKeyboardHelper, KeyboardHelper>();
             DependencyService.Register<PLEE.Controls.IDeviceInfo, DeviceInfo>();
             DependencyService.Register<Services.IClearCookies, ClearCookies>();

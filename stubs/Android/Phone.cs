@@ -78,8 +78,13 @@ namespace Android
             bool attached = false;
             var shown = new List<Page> { _activity.FormsApplication?.MainPage };
             shown.AddRange(_activity.FormsApplication?.MainPage?.Navigation.ModalStack ?? new List<Page>());
-            foreach (Element e in shown.Where(p => p != null).SelectMany(Descendants))
+            foreach (Element e in shown.Where(p => p != null).SelectMany(Descendants).ToList())
             {
+                if (e is VisualElement visual && !visual.IsPlatformEnabled)
+                {
+                    visual.IsPlatformEnabled = true;
+                    attached = true;
+                }
                 if (e is Xamarin.Forms.WebView web && !_renderers.ContainsKey(web))
                 {
                     Type type = Registrar.Registered.GetHandlerType(web.GetType()) ?? typeof(WebViewRenderer);

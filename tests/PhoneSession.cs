@@ -1,0 +1,69 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using Android;
+using GalaSoft.MvvmLight.Ioc;
+using Microsoft.AspNetCore.Builder;
+using MobileServices;
+using PLEE.AppServices;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace CalvaVio.Tests
+{
+    /// <summary>
+    /// The app as a player starts it: the server stand-in on a free loopback port (one for the
+    /// test run), and a new activity on the phone stand-in with its own data folder.
+    /// </summary>
+    public sealed class PhoneSession : IDisposable
+    {
+        static readonly Lazy<(WebApplication App, string Address)> Server = new Lazy<(WebApplication, string)>(() =>
+        {
+            WebApplication app = MobileServicesServer.Build(new[] { "--urls", "http://127.0.0.1:0" });
+            app.StartAsync().GetAwaiter().GetResult();
+            return (app, app.Urls.First() + "/");
+        });
+
+        public static string ServerAddress => Server.Value.Address;
+
+        public static ServerState ServerState => MobileServicesServer.Instances[Server.Value.App];
+
+        public PhoneSession(string serviceAddress = null)
+        {
+            ApiServiceFactory.ServiceBaseAddress = serviceAddress ?? ServerAddress;
+            Xamarin.Forms.Forms.DataDirectory = Path.Combine(Path.GetTempPath(), "calvavio-test-" + Guid.NewGuid().ToString("N"));
+            if (SimpleIoc.Default.IsRegistered<MELTEDOR.Services.MeltedorNavigationService>())
+                SimpleIoc.Default.Unregister<MELTEDOR.Services.MeltedorNavigationService>();
+            Phone = new Phone(new CalvaVio.Droid.MainActivity());
+            Phone.Settle();
+        }
+
+        public Phone Phone { get; }
+
+        public string Screen => Phone.Screen();
+
+        /// <summary>Runs the player's input lines, each followed by the app's work.</summary>
+        public string Do(params string[] lines)
+        {
+            foreach (string line in lines)
+            {
+                Phone.Execute(line);
+                Phone.Settle();
+            }
+            return Screen;
+        }
+
+        /// <summary>Runs the app's work until the condition holds.</summary>
+        public void WaitFor(Func<bool> condition, int seconds = 10)
+        {
+            Assert.True(Android.OS.Looper.MainLooper.RunUntil(() => { Phone.Settle(20); return condition(); }, TimeSpan.FromSeconds(seconds)), "timed out; screen:\n" + Screen);
+        }
+
+        public void Dispose()
+        {
+            Phone.Activity.FormsApplication?.SendSleep();
+        }
+    }
+}
