@@ -251,7 +251,7 @@ namespace PLEE.Services
 
         public void Toast(string title, string message)
         {
-            MessagingCenter.Send(this, ToastMessage, title + ": " + message);
+            MessagingCenter.Send<object, string>(this, ToastMessage, title + ": " + message);
         }
     }
 }
