@@ -155,8 +155,9 @@ namespace CalvaVio.Tests
         {
             using var s = Start();
             var factory = SimpleIoc.Default.GetInstance<IApiServiceFactory>();
-            var fault = Assert.ThrowsAsync<ApiFaultException2>(() => factory.CreateMobilePlayerService().Login(new LoginArgs { UserName = "100007", Password = "Bet2024" })).GetAwaiter().GetResult();
-            Assert.Equal(PLEE.Model.ApiFaultReason.MultiFactorAuthRequired, fault.Reason);
+            var login = factory.CreateMobilePlayerService().Login(new LoginArgs { UserName = "100007", Password = "Bet2024" });
+            s.WaitFor(() => login.IsCompleted);
+            Assert.Equal(PLEE.Model.ApiFaultReason.MultiFactorAuthRequired, Assert.IsType<ApiFaultException2>(login.Exception.InnerException).Reason);
 
             var vm = new VmMultiFactorAuth("gus.hale@example.com");
             s.WaitFor(() => vm.Message?.StartsWith("We don't recognise") == true);

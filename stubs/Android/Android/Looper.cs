@@ -41,10 +41,11 @@ namespace Android.OS
             return true;
         }
 
-        /// <summary>Runs everything already posted, and what that posts, until the queue is quiet.</summary>
+        /// <summary>Runs what is posted until the queue is quiet for the given time, or for five seconds at most.</summary>
         public void RunPending(TimeSpan quiet)
         {
-            while (_queue.TryTake(out Action action, quiet))
+            var clock = Stopwatch.StartNew();
+            while (clock.Elapsed < TimeSpan.FromSeconds(5) && _queue.TryTake(out Action action, quiet))
                 action();
         }
 

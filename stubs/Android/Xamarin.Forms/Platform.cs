@@ -30,8 +30,7 @@ namespace Xamarin.Forms
 
         public static void Init(Android.Content.Context activity, Bundle bundle)
         {
-            if (!Looper.MainLooper.IsCurrentThread)
-                Looper.MainLooper.Prepare();
+            Looper.MainLooper.Prepare();
             if (IsInitialized)
                 return;
             Device.PlatformServices = new AndroidPlatformServices();
