@@ -61,6 +61,31 @@ namespace CalvaVio.Tests
             Assert.True(Android.OS.Looper.MainLooper.RunUntil(() => { Phone.Settle(20); return condition(); }, TimeSpan.FromSeconds(seconds)), "timed out; screen:\n" + Screen);
         }
 
+        /// <summary>Config values as the server would send them; a logout makes the app read them again.</summary>
+        public void Config(System.Collections.Generic.Dictionary<string, object> values)
+        {
+            SimpleIoc.Default.GetInstance<PLEE.Services.SettingsService>().ConfigStore.Fill(values);
+            Android.OS.Looper.MainLooper.Post(async () => await Main.OnLogOutExecute(false, "logout"));
+            Phone.Settle();
+        }
+
+        public PLEE.ViewModels.VmMain Main => SimpleIoc.Default.GetInstance<PLEE.ViewModels.VmMain>();
+
+        /// <summary>The app started and its landing page loaded.</summary>
+        public static PhoneSession Started()
+        {
+            var s = new PhoneSession();
+            s.WaitFor(() => s.Phone.WebViewShown?.Control.Title == "CalvaVio Sports");
+            return s;
+        }
+
+        public string Login(string user, string password, string userField = "UserNameEntry", string passwordField = "PasswordEntry")
+        {
+            Do("js navigate Login", $"type {userField} {user}", $"type {passwordField} {password}", "tap Login");
+            WaitFor(() => !Main.IsBusy && Phone.CurrentPage is not MELTEDOR.Views.LoginPage || Phone.Activity.PendingDialogs.Count > 0);
+            return Screen;
+        }
+
         public void Dispose()
         {
             Phone.Activity.FormsApplication?.SendSleep();

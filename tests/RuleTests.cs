@@ -18,12 +18,7 @@ namespace CalvaVio.Tests
     /// <summary>The rules the login and dialog jobs rest on, through the brand's view models.</summary>
     public class RuleTests
     {
-        static PhoneSession Start()
-        {
-            var s = new PhoneSession();
-            s.WaitFor(() => s.Phone.WebViewShown?.Control.Title != null);
-            return s;
-        }
+        static PhoneSession Start() => PhoneSession.Started();
 
         static bool CanLogin(VmMeltedorLogin vm, string user, string password)
         {
@@ -32,13 +27,7 @@ namespace CalvaVio.Tests
             return vm.LoginCommand.CanExecute(null);
         }
 
-        /// <summary>Sets config values as the server would send them, and lets the app read them again (a logout reloads).</summary>
-        static void Config(PhoneSession s, Dictionary<string, object> values)
-        {
-            SimpleIoc.Default.GetInstance<SettingsService>().ConfigStore.Fill(values);
-            s.Phone.Activity.FormsApplication.Dispatcher.BeginInvokeOnMainThread(async () => await SimpleIoc.Default.GetInstance<VmMain>().OnLogOutExecute(false, "logout"));
-            s.Phone.Settle();
-        }
+        static void Config(PhoneSession s, Dictionary<string, object> values) => s.Config(values);
 
         [Fact]
         public void LoginFieldsFollowTheLoginType()

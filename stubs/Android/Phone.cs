@@ -130,7 +130,7 @@ namespace Android
             if (page == null)
                 return "(no app)\n";
             text.AppendLine($"== {page.Title ?? page.GetType().Name} ==");
-            if (_activity.FormsApplication.MainPage is MasterDetailPage master)
+            if (_activity.FormsApplication.MainPage is MasterDetailPage master && master.Navigation.ModalStack.Count == 0)
                 text.AppendLine(master.IsPresented ? "[Menu] (open)" : "[Menu]");
             foreach (Element e in Descendants(page).Where(Shown).Where(e => !InsideMenuItem(e)))
             {
@@ -145,6 +145,8 @@ namespace Android
                     PromptArguments p => $"** PROMPT {p.Title}: {p.Message} ({p.InitialValue}) [{p.Accept}] [{p.Cancel}]",
                     _ => null,
                 });
+            foreach (var request in Xamarin.Essentials.Platform.Requests)
+                text.AppendLine($"** PERMISSION {string.Join(", ", request.Value)} [Allow] [Deny]");
             foreach (string toast in _toasts)
                 text.AppendLine("(toast) " + toast);
             return text.ToString();
@@ -187,9 +189,15 @@ namespace Android
                     var s = new StringBuilder($"[web {tag}{w.Url}] {w.Title}\n  {w.Error ?? w.Text}");
                     foreach (var link in w.Links)
                         s.Append($"\n  <{link.Key}> {link.Value}");
+                    foreach (string script in w.ScriptsRun.Skip(Math.Max(0, w.ScriptsRun.Count - 3)))
+                        s.Append($"\n  (script) {script}");
                     return s.ToString();
                 case Label l when !string.IsNullOrEmpty(l.Text) && l.FontFamily != "ThemeIconFont":
                     return tag + l.Text;
+                case Label l when l.FormattedText != null:
+                    return tag + string.Concat(l.FormattedText.Spans.Select(span => span.Text));
+                case Image image when image.Source is FileImageSource file && ((View)image).GestureRecognizers.Count > 0:
+                    return $"[{file.File}]";
                 case Button b:
                     return $"[{tag}{b.Text}]" + (b.IsEnabled ? "" : " (disabled)");
                 case Entry entry:
@@ -214,6 +222,7 @@ namespace Android
             var all = Descendants(page).Where(Shown).ToList();
             return all.Where(e => NameOf(e) == key)
                 .Concat(all.Where(e => e is Label l && l.Text == key || e is Button b && b.Text == key
+                    || e is Image i && i.Source is FileImageSource f && f.File == key
                     || e.GetType().Name == "MenuItem" && (string)e.GetType().GetProperty("Text")?.GetValue(e) == key));
         }
 
@@ -221,6 +230,18 @@ namespace Android
         {
             if (_activity.AnswerDialog(key))
                 return;
+            if ((key == "Allow" || key == "Deny") && Xamarin.Essentials.Platform.Requests.Count > 0)
+            {
+                var request = Xamarin.Essentials.Platform.Requests.First();
+                _activity.OnRequestPermissionsResult(request.Key, request.Value, request.Value.Select(_ => key == "Allow" ? Android.Content.PM.Permission.Granted : Android.Content.PM.Permission.Denied).ToArray());
+                return;
+            }
+            Span span = CurrentPage == null ? null : Descendants(CurrentPage).Where(Shown).OfType<Label>().Where(l => l.FormattedText != null).SelectMany(l => l.FormattedText.Spans).FirstOrDefault(x => x.Text == key);
+            if (span?.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault() is TapGestureRecognizer spanTap)
+            {
+                spanTap.Command?.Execute(spanTap.CommandParameter);
+                return;
+            }
             if (key == "Menu" && _activity.FormsApplication.MainPage is MasterDetailPage master)
             {
                 master.IsPresented = !master.IsPresented;
@@ -248,7 +269,7 @@ namespace Android
             throw new ArgumentException("It can't be tapped: " + key);
         }
 
-        static readonly BindablePropertyKey IsFocusedKey = (BindablePropertyKey)typeof(VisualElement).GetField("IsFocusedPropertyKey", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        static readonly BindablePropertyKey IsFocusedKey = (BindablePropertyKey)typeof(VisualElement).GetField("IsFocusedPropertyKey", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
 
         void Focus(VisualElement element)
         {

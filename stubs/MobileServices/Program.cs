@@ -165,9 +165,9 @@ namespace MobileServices
             });
 
             app.MapGet("/site/inbox", (string email) => Results.Content(Page("Inbox", string.Join("", state.Mail(email).Select(m => $"<p>{WebUtility.HtmlEncode(m)}</p>"))), "text/html"));
-            app.MapGet("/site/postlogin", (HttpContext c) =>
+            app.MapGet("/site/postlogin", (HttpContext c, string sessionId) =>
             {
-                Session s = state.Session(c);
+                Session s = state.SessionById(sessionId) ?? throw new Fault("NotLoggedIn", "No sign-on is waiting.");
                 string token = s.Waiting == null ? null : state.IssueToken(s.Waiting);
                 string links = token == null ? "" : $"<p><a href=\"quatavan://sso/{token}\">Continue</a></p>";
                 return Results.Content(Page("Signing you in", links + "<p><a href=\"quatavan://NoSso\">Cancel sign-in</a></p>"), "text/html");
@@ -229,7 +229,7 @@ namespace MobileServices
             if (a.EmailCode)
                 throw new Fault("MultiFactorAuthRequired", "Please enter the code we e-mail you.", new { a.Email });
             if (a.Sso)
-                throw new Fault("PostLogin", "Finish signing in.", new { LoginTokenData = new { IssuerValues = new Dictionary<string, string> { ["Meltedor.WorkflowUri"] = Server(c) + "/site/postlogin" } } });
+                throw new Fault("PostLogin", "Finish signing in.", new { LoginTokenData = new { IssuerValues = new Dictionary<string, string> { ["Meltedor.WorkflowUri"] = Server(c) + "/site/postlogin?sessionId=" + s.Id } } });
             return LogIn(s, a);
         }
 

@@ -501,6 +501,9 @@ namespace MELTEDOR.ViewModels
             UserMinLength = StringToIntConverter(_strings["LoginUserNameMinlimit"].ToString());
             PasswordMaxLength = StringToIntConverter(_strings["LoginPasswordMaxlimit"].ToString());
             PasswordMinLength = StringToIntConverter(_strings["LoginPasswordMinlimit"].ToString());
+            // The e-mail fields take an address of up to 254 characters and the password limit.
+            EmailMaxLength = 254;
+            EmailPasswordMaxLength = PasswordMaxLength;
         }
 
         /// <summary>

@@ -236,10 +236,21 @@ namespace Xamarin.Forms.Platform.Android
             return false;
         }
 
-        /// <summary>Back goes to the page on top; when nothing handles it, the activity's default back runs.</summary>
+        /// <summary>
+        /// Back goes to the page on top: a modal page that does not handle it is closed; when the
+        /// main page does not handle it, the activity's default back runs.
+        /// </summary>
         public override void OnBackPressed()
         {
-            if (FormsApplication?.MainPage?.SendBackButtonPressed() != true)
+            Page main = FormsApplication?.MainPage;
+            Page modal = main?.Navigation.ModalStack.LastOrDefault();
+            if (modal != null)
+            {
+                if (!modal.SendBackButtonPressed())
+                    main.Navigation.PopModalAsync();
+                return;
+            }
+            if (main?.SendBackButtonPressed() != true)
                 base.OnBackPressed();
         }
 
