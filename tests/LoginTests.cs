@@ -12,7 +12,7 @@ namespace CalvaVio.Tests
 {
     public class LoginTests
     {
-        static string Landing(PhoneSession s) => s.Phone.WebViewShown.Control.Text;
+        static string Landing(PhoneSession s) => s.Phone.WebViewShown?.Control.Text;
 
         [Fact]
         public void AccountNumberLoginLogsThePlayerIn()

@@ -148,6 +148,7 @@ namespace CalvaVio.Tests
             s.WaitFor(() => login.IsCompleted);
             Assert.Equal(PLEE.Model.ApiFaultReason.MultiFactorAuthRequired, Assert.IsType<ApiFaultException2>(login.Exception.InnerException).Reason);
 
+            int sent = PhoneSession.ServerState.Mail("gus.hale@example.com").Count;
             var vm = new VmMultiFactorAuth("gus.hale@example.com");
             s.WaitFor(() => vm.Message?.StartsWith("We don't recognise") == true);
             Assert.Equal("We don't recognise this device. We sent a code to g******e@example.com", vm.Message);
@@ -162,11 +163,11 @@ namespace CalvaVio.Tests
                 vm.RequestOTPCommand.Execute(null);
                 s.WaitFor(() => vm.Message.StartsWith("We sent a new code"));
             }
-            Assert.Equal(4, PhoneSession.ServerState.Mail("gus.hale@example.com").Count);
+            Assert.Equal(sent + 4, PhoneSession.ServerState.Mail("gus.hale@example.com").Count);
             vm.RequestOTPCommand.Execute(null);
             Assert.Equal("Too many attempts. Please contact us.", vm.Message);
             Assert.False(vm.IsVisisbleSubmitCancelButtons);
-            Assert.Equal(4, PhoneSession.ServerState.Mail("gus.hale@example.com").Count);
+            Assert.Equal(sent + 4, PhoneSession.ServerState.Mail("gus.hale@example.com").Count);
         }
 
         [Fact]

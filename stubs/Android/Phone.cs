@@ -248,6 +248,8 @@ namespace Android
                 return;
             }
             Element target = Find(key).FirstOrDefault() ?? throw new ArgumentException("Nothing to tap: " + key);
+            if (!(target is Entry || target is DatePicker))
+                Focus(null);
             switch (target)
             {
                 case Button b:
