@@ -35,6 +35,12 @@ namespace PLEE
             nav.Register<Views.Settings.SettingsMenuPage>(ViewKey.SettingsMenu);
             nav.Register<Views.Contest.ContestMenuPage>(ViewKey.ContestMenu);
             nav.Register<DynamicEnvironmentPage>(ViewKey.VMDynamicEnv);
+            nav.Register<Views.Account.AcctHistoryPage>(ViewKey.AcctHistory);
+            nav.Register<Views.Account.PendingTicketsPage>(ViewKey.PendingTickets);
+            nav.Register<Views.Account.PendingTicketsPage>(ViewKey.PendingBets);
+            nav.Register<Views.Account.SportsPage>(ViewKey.Sports);
+            nav.Register<Views.Account.LivePage>(ViewKey.Live);
+            nav.Register<Views.Account.MasterWalletTransferPage>(ViewKey.MasterWalletTransfer);
             Resources.MergedDictionaries.Add(new BaseResources());
         }
 

@@ -171,6 +171,10 @@ namespace PLEE.AppServices
 
         public Task<GetBalanceResp> GetBalance() => _factory.Get<GetBalanceResp>("api/player/balance");
 
+        public Task<List<AccountEntry>> GetHistory() => _factory.Get<List<AccountEntry>>("api/player/history");
+
+        public Task<List<AccountEntry>> GetPendingTickets() => _factory.Get<List<AccountEntry>>("api/player/pendingtickets");
+
         public Task<bool> ChangePassword(ChangePasswordArgs args) => _factory.Post<bool>("api/player/changepassword", args);
 
         public Task<bool> EmailUpdateForExistingUser(ForceEmailUpdateArgs args) => _factory.Post<bool>("api/player/emailupdate", args);

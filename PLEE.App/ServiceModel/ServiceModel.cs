@@ -99,6 +99,16 @@ namespace PLEE.ServiceModel.Account
         public Dictionary<string, string> IssuerValues { get; set; } = new Dictionary<string, string>();
     }
 
+    /// <summary>
+    /// A line of the player's history or pending tickets.
+    /// </summary>
+    public class AccountEntry
+    {
+        public string Date { get; set; }
+        public string Description { get; set; }
+        public decimal Amount { get; set; }
+    }
+
     public class GetBalanceResp
     {
         public string AcctNum { get; set; }

@@ -55,6 +55,7 @@ namespace PLEE.ViewModels
             SvcFactory = SimpleIoc.Default.GetInstance<IApiServiceFactory>();
             Platform = SimpleIoc.Default.GetInstance<IPlatform>();
             _notify = SimpleIoc.Default.GetInstance<VmNotification>();
+            AuthDelegateData = null;
             Messaging.Subscribe(this, MessageType.SendRateMyAppOpen, sender => IsRateMyAppVisable = true);
         }
 

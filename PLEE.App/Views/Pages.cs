@@ -127,3 +127,81 @@ namespace PLEE.Views.RateMyApp
         }
     }
 }
+
+namespace PLEE.Views.Account
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Threading.Tasks;
+    using PLEE.AppServices;
+    using PLEE.ServiceModel.Account;
+
+    /// <summary>
+    /// A list of what the server gives for the logged-in player: its history or pending tickets.
+    /// </summary>
+    public class AccountListPage : ContentPage
+    {
+        readonly ListView _list = new ListView();
+
+        protected AccountListPage(string title, Func<MobilePlayerService, Task<List<AccountEntry>>> load)
+        {
+            Title = title;
+            _list.ItemTemplate = new DataTemplate(() =>
+            {
+                var cell = new TextCell();
+                cell.SetBinding(TextCell.TextProperty, nameof(AccountEntry.Description));
+                cell.SetBinding(TextCell.DetailProperty, new MultiBinding { Bindings = { new Binding(nameof(AccountEntry.Date)), new Binding(nameof(AccountEntry.Amount)) }, StringFormat = "{0}  {1:0.00}" });
+                return cell;
+            });
+            Content = _list;
+            Load(load);
+        }
+
+        async void Load(Func<MobilePlayerService, Task<List<AccountEntry>>> load)
+        {
+            try
+            {
+                _list.ItemsSource = await load(SimpleIoc.Default.GetInstance<IApiServiceFactory>().CreateMobilePlayerService());
+            }
+            catch (Exception ex)
+            {
+                await SimpleIoc.Default.GetInstance<VmNotification>().HandleException(ex);
+            }
+        }
+    }
+
+    public class AcctHistoryPage : AccountListPage
+    {
+        public AcctHistoryPage() : base("History", svc => svc.GetHistory())
+        {
+        }
+    }
+
+    public class PendingTicketsPage : AccountListPage
+    {
+        public PendingTicketsPage() : base("Pending Tickets", svc => svc.GetPendingTickets())
+        {
+        }
+    }
+
+    public class SportsPage : WebSitePage
+    {
+        public SportsPage() : base("Sports", "SportsUrl")
+        {
+        }
+    }
+
+    public class LivePage : WebSitePage
+    {
+        public LivePage() : base("Live", "LiveUrl")
+        {
+        }
+    }
+
+    public class MasterWalletTransferPage : WebSitePage
+    {
+        public MasterWalletTransferPage() : base("Master Wallet Transfer", "MasterWalletTransferUrl")
+        {
+        }
+    }
+}

@@ -204,7 +204,11 @@ namespace Android
                     return $"<{tag}{(entry.IsPassword && !string.IsNullOrEmpty(entry.Text) ? new string('*', entry.Text.Length) : entry.Text)}> {entry.Placeholder}";
                 case DatePicker d:
                     return $"<{tag}{d.Date:MM/dd/yyyy}>";
+                case ListView list:
+                    return string.Join("\n", ((ITemplatedItemsView<Cell>)list).TemplatedItems.OfType<TextCell>().Select(c => $"- {c.Text}  {c.Detail}"));
                 default:
+                    if (e.GetType().Name == "PathImage" && ((View)e).GestureRecognizers.Count > 0)
+                        return "[×]";
                     if (e.GetType().Name == "MenuItem" && e.GetType().GetProperty("Text")?.GetValue(e) is string itemText)
                         return $"[{itemText}]";
                     if (e.GetType().Name == "BusyIndicator" && ((VisualElement)e).IsVisible && e.GetType().GetProperty("BusyMessage")?.GetValue(e) is string busy)
@@ -223,6 +227,7 @@ namespace Android
             return all.Where(e => NameOf(e) == key)
                 .Concat(all.Where(e => e is Label l && l.Text == key || e is Button b && b.Text == key
                     || e is Image i && i.Source is FileImageSource f && f.File == key
+                    || key == "×" && e.GetType().Name == "PathImage" && ((View)e).GestureRecognizers.Count > 0
                     || e.GetType().Name == "MenuItem" && (string)e.GetType().GetProperty("Text")?.GetValue(e) == key));
         }
 
@@ -286,6 +291,11 @@ namespace Android
 
         public void Type(string key, string text)
         {
+            if (_activity.PendingDialogs.LastOrDefault() is PromptArguments prompt)
+            {
+                _activity.AnswerDialog(prompt.Accept, text);
+                return;
+            }
             Element target = Find(key).FirstOrDefault() ?? throw new ArgumentException("No field " + key);
             Focus((VisualElement)target);
             switch (target)

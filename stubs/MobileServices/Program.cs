@@ -34,6 +34,8 @@ namespace MobileServices
         public bool EmailCode { get; set; }
         public decimal Balance { get; set; }
         public decimal Pending { get; set; }
+        public List<Ticket> History { get; set; } = new();
+        public List<Ticket> PendingTickets { get; set; } = new();
         public List<string> OldPasswords { get; set; } = new();
     }
 
@@ -114,6 +116,8 @@ namespace MobileServices
                 Account p = LoggedIn(c, state);
                 return new { p.AcctNum, p.Balance, MasterWalletBalance = 0m, TotalBalance = p.Balance, TotalPending = p.Pending };
             });
+            app.MapGet("/api/player/history", (HttpContext c) => LoggedIn(c, state).History);
+            app.MapGet("/api/player/pendingtickets", (HttpContext c) => LoggedIn(c, state).PendingTickets);
             app.MapPost("/api/player/changepassword", (HttpContext c, PasswordArgs a) => ChangePassword(state, Waiting(c, state), a.OldPassword, a.NewPassword));
             app.MapPost("/api/player/emailupdate", (HttpContext c, EmailArgs a) =>
             {
@@ -256,6 +260,7 @@ namespace MobileServices
         }
     }
 
+    public record Ticket(string Date, string Description, decimal Amount);
     public record LoginArgs(string UserName, string Password, string DeviceId);
     public record TokenData(Dictionary<string, string> IssuerValues);
     public record PasswordArgs(string OldPassword, string NewPassword);
