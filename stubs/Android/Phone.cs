@@ -62,13 +62,28 @@ namespace Android
             _ => page,
         };
 
-        /// <summary>Runs the app's work until it is quiet, creating renderers for the web views shown.</summary>
+        Page _shownPage;
+
+        /// <summary>
+        /// Runs the app's work until it is quiet, creating renderers for the web views shown and
+        /// telling pages when they appear and disappear.
+        /// </summary>
         public void Settle(int quietMilliseconds = 150)
         {
             for (int i = 0; i < 100; i++)
             {
                 Looper.MainLooper.RunPending(TimeSpan.FromMilliseconds(quietMilliseconds));
-                if (!AttachRenderers())
+                bool changed = AttachRenderers();
+                Page main = _activity.FormsApplication?.MainPage;
+                Page shown = main == null ? null : main.Navigation.ModalStack.Count > 0 ? Top(main.Navigation.ModalStack.Last()) : Top(main is MasterDetailPage m ? m.Detail : main);
+                if (shown != _shownPage)
+                {
+                    _shownPage?.SendDisappearing();
+                    _shownPage = shown;
+                    shown?.SendAppearing();
+                    changed = true;
+                }
+                if (!changed)
                     return;
             }
         }
@@ -316,7 +331,8 @@ namespace Android
             _activity.OnBackPressed();
         }
 
-        public object Js(string method, params string[] args) => (WebViewShown ?? throw new InvalidOperationException("No web page is shown.")).Control.CallInterface(method, args);
+        /// <summary>The page's script calls the app: the web view with JavaScript interfaces, shown or under other pages.</summary>
+        public object Js(string method, params string[] args) => (_renderers.Values.FirstOrDefault(r => r.Control.HasInterfaces && Shown(r.Element)) ?? throw new InvalidOperationException("No web page is shown.")).Control.CallInterface(method, args);
 
         public void Link(string url) => (WebViewShown ?? throw new InvalidOperationException("No web page is shown.")).Control.Click(url);
 

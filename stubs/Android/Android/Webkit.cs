@@ -78,6 +78,8 @@ namespace Android.Webkit
 
         public void AddJavascriptInterface(Java.Lang.Object obj, string interfaceName) => _interfaces[interfaceName] = obj;
 
+        public bool HasInterfaces => _interfaces.Count > 0;
+
         public virtual bool CanGoBack() => _index > 0;
 
         public virtual void GoBack()
