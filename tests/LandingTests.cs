@@ -41,6 +41,7 @@ namespace CalvaVio.Tests
             s.Do("tap Menu", "tap Home", "js navigate Deposit");
             s.WaitFor(() => s.Phone.CurrentPage is MELTEDOR.Views.Account.CardMenuPage);
             Assert.True(s.Main.IsCardMenuPageActive);
+            Assert.Contains("OnPayPlusScreenAppear()", ((PLEE.Droid.Controls.MeltedorWebViewRenderer)PLEE.Droid.Controls.MeltedorWebViewRenderer.RendererInstance).Control.ScriptsRun);
             s.Do("tap Menu", "tap Home");
             Assert.False(s.Main.IsCardMenuPageActive);
             s.Do("js navigate WithDrawel");

@@ -242,6 +242,11 @@ namespace PLEE.Controls
     /// </summary>
     public class MeltedorWebView : WebView
     {
+        public MeltedorWebView()
+        {
+            Services.Messaging.Subscribe(this, Services.MessageType.PayPlusScreenAppeared, sender => OnPayPlusScreenAppear());
+        }
+
         public event EventHandler<MeltedorNavigateEventArgs> NavigateRequested;
 
         public event EventHandler<GetServiceAddressesEventArgs> ServiceAddressesRequested;

@@ -128,6 +128,7 @@ namespace PLEE.Services
         AppWentToBackground,
         AppWentToForeground,
         ScanLoginAndRegistrationResponse,
+        PayPlusScreenAppeared,
     }
 
     /// <summary>

@@ -113,13 +113,11 @@ namespace PLEE.ViewModels
         }
 
         /// <summary>
-        /// Raised when a deposit or withdrawal page comes on top.
+        /// A deposit or withdrawal page came on top: the landing web view is told.
         /// </summary>
-        public event EventHandler PayPlusScreenAppeared;
-
         public void OnAppearing()
         {
-            PayPlusScreenAppeared?.Invoke(this, EventArgs.Empty);
+            Messaging.Send(this, MessageType.PayPlusScreenAppeared);
         }
 
         public RelayCommand LoginCommand => _loginCommand ?? (_loginCommand = new RelayCommand(LoginExecute, () => _isInitialized && !IsLoggedIn));
@@ -243,11 +241,7 @@ namespace PLEE.ViewModels
             AuthDelegateData = resp.AuthDelegateData ?? new Dictionary<string, string>();
             Settings.LastUsedAccountNumber = resp.Player?.AcctNum;
             _ = Settings.Persist();
-            RaisePropertyChanged(string.Empty);
-            LoginCommand.RaiseCanExecuteChanged();
-            LogoutCommand.RaiseCanExecuteChanged();
-            RegisterCommand.RaiseCanExecuteChanged();
-            MainMenu.UpdateMenuItemVisibility();
+            PlayerChanged();
             Messaging.Send(this, MessageType.LoggedIn, resp);
             AfterLogin();
         }
@@ -271,13 +265,21 @@ namespace PLEE.ViewModels
             }
             _loginResp = null;
             AuthDelegateData = null;
+            PlayerChanged();
+            Messaging.Send(this, MessageType.LoggedOut);
+            AfterLogout(eventName);
+        }
+
+        /// <summary>
+        /// Tells the bindings, the commands and the menu that the player logged in or out.
+        /// </summary>
+        void PlayerChanged()
+        {
             RaisePropertyChanged(string.Empty);
             LoginCommand.RaiseCanExecuteChanged();
             LogoutCommand.RaiseCanExecuteChanged();
             RegisterCommand.RaiseCanExecuteChanged();
             MainMenu.UpdateMenuItemVisibility();
-            Messaging.Send(this, MessageType.LoggedOut);
-            AfterLogout(eventName);
         }
 
         protected async Task StoreSettings(PwdExpiredEventArgs args)
