@@ -90,6 +90,11 @@ namespace PLEE
             {
                 await main.OnLogOutExecute(false, "logout");
             }
+            catch (ServiceModel.ApiFaultException2 ex)
+            {
+                // The services can't say whether the session is valid; it stays as it is.
+                SimpleIoc.Default.GetInstance<ILogger>().Error(nameof(App), ex);
+            }
         }
     }
 }

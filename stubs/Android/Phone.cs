@@ -28,6 +28,9 @@ namespace Android
         public Phone(FormsAppCompatActivity activity)
         {
             _activity = activity;
+            // The phone's language and region: CALVAVIO_PHONE_LOCALE, by default en-US.
+            System.Globalization.CultureInfo.DefaultThreadCurrentCulture = System.Globalization.CultureInfo.CurrentCulture =
+                new System.Globalization.CultureInfo(Environment.GetEnvironmentVariable("CALVAVIO_PHONE_LOCALE") ?? "en-US");
             Xamarin.Forms.Forms.UriOpened += uri => _opened.Add(uri.ToString());
             MessagingCenter.Subscribe<object, string>(this, "PLEE.Toast", (sender, text) => _toasts.Add(text));
             _activity.Create(new Bundle());
