@@ -16,7 +16,6 @@ namespace PLEE.Droid
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
-            Android.App.Application.Use(Application);
             if (SimpleIoc.Default.IsRegistered<IPlatform>())
             {
                 SimpleIoc.Default.Unregister<IPlatform>();

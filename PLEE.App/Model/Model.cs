@@ -41,7 +41,6 @@ namespace PLEE.Model.Account
     public enum KycStatus
     {
         NotKyc,
-        Pending,
         Sucessful,
     }
 }

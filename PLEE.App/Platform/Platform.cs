@@ -97,8 +97,6 @@ namespace PLEE.Platform
     public enum EVENTS
     {
         APP_INITIALIZATION,
-        LOGIN,
-        LOGOUT,
     }
 
     /// <summary>
@@ -111,7 +109,6 @@ namespace PLEE.Platform
         public string EventType { get; set; }
         public string FCMId { get; set; }
         public string Country { get; set; }
-        public string State { get; set; }
 
         /// <summary>
         /// One id per installation, kept in the app's properties.

@@ -55,8 +55,6 @@ namespace PLEE.Services
             _pages[key] = typeof(TPage);
         }
 
-        public bool IsRegistered(ViewKey key) => _pages.ContainsKey(key);
-
         public Page CreatePage(ViewKey key, object viewModel)
         {
             if (!_pages.TryGetValue(key, out Type type))

@@ -165,6 +165,8 @@ namespace Android
                 });
             foreach (var request in Xamarin.Essentials.Platform.Requests)
                 text.AppendLine($"** PERMISSION {string.Join(", ", request.Value)} [Allow] [Deny]");
+            if (Android.Views.InputMethods.InputMethodManager.Instance.IsAcceptingText && _focused != null)
+                text.AppendLine("(keyboard)");
             foreach (string toast in _toasts)
                 text.AppendLine("(toast) " + toast);
             return text.ToString();
@@ -304,7 +306,10 @@ namespace Android
                 ((IElementController)_focused).SetValueFromRenderer(IsFocusedKey, false);
             _focused = element;
             if (element != null)
+            {
                 ((IElementController)element).SetValueFromRenderer(IsFocusedKey, true);
+                Android.Views.InputMethods.InputMethodManager.Instance.ShowSoftInput();
+            }
         }
 
         public void Type(string key, string text)
@@ -318,6 +323,9 @@ namespace Android
             Focus((VisualElement)target);
             switch (target)
             {
+                case Entry entry when string.IsNullOrEmpty(text) && string.IsNullOrEmpty(entry.Text) && entry.GetType().GetMethod("SendBackspace") is MethodInfo backspace:
+                    backspace.Invoke(entry, null);
+                    return;
                 case Entry entry:
                     entry.Text = text;
                     return;

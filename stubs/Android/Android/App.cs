@@ -72,11 +72,6 @@ namespace Android.App
             views [view.Id] = view;
         }
 
-        public void RemoveView (Android.Views.View view)
-        {
-            if (views.TryGetValue (view.Id, out Android.Views.View shown) && shown == view)
-                views.Remove (view.Id);
-        }
     }
 }
 

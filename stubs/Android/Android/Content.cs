@@ -44,6 +44,5 @@ namespace Android.App
         /// <summary>The running application, made on first use when no host has made one.</summary>
         public static Android.Content.Context Context => current ??= new Application ("com.calvavio.droid");
 
-        public static void Use (Application application) => current = application;
     }
 }

@@ -31,10 +31,6 @@ namespace Android.Webkit
             Container = new CookieContainer();
             callback?.OnReceiveValue(true);
         }
-
-        public void SetCookie(string url, string value) => Container.SetCookies(new Uri(url), value);
-
-        public string GetCookie(string url) => Container.GetCookieHeader(new Uri(url));
     }
 
     public interface IValueCallback
