@@ -72,7 +72,7 @@ namespace CalvaVio.Tests
             {
                 Log.Listeners.Remove(warnings);
             }
-            Assert.Empty(warnings.Messages.Where(m => m.StartsWith("Binding")));
+            Assert.DoesNotContain(warnings.Messages, m => m.StartsWith("Binding"));
         }
     }
 }
