@@ -47,13 +47,10 @@ namespace Android.App
             Current = this;
         }
 
+        /// <summary>The host delivers the player's answer to a permission request; Android's own activity keeps nothing of it.</summary>
         public virtual void OnRequestPermissionsResult (int requestCode, string [] permissions, [GeneratedEnum] Permission [] grantResults)
         {
-            PermissionResults [requestCode] = grantResults;
         }
-
-        /// <summary>The permission answers the host delivered, by request code.</summary>
-        public Dictionary<int, Permission []> PermissionResults { get; } = new Dictionary<int, Permission []> ();
 
         /// <summary>The default back action: the activity finishes and the host closes it.</summary>
         public virtual void OnBackPressed ()

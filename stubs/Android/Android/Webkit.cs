@@ -68,8 +68,6 @@ namespace Android.Webkit
         /// <summary>The script the app ran in its pages, oldest first.</summary>
         public List<string> ScriptsRun { get; } = new List<string>();
 
-        public event Action Changed;
-
         public void SetWebViewClient(WebViewClient client) => Client = client;
 
         public void AddJavascriptInterface(Java.Lang.Object obj, string interfaceName) => _interfaces[interfaceName] = obj;
@@ -92,7 +90,6 @@ namespace Android.Webkit
         public void EvaluateJavascript(string script, IValueCallback callback)
         {
             ScriptsRun.Add(script);
-            Changed?.Invoke();
             callback?.OnReceiveValue(null);
         }
 
@@ -131,7 +128,7 @@ namespace Android.Webkit
                 if (!response.IsSuccessStatusCode)
                     throw new HttpRequestException($"HTTP {(int)response.StatusCode}");
                 Read(html);
-                Looper.MainLooper.Post(() => { Client.OnPageFinished(this, url); Changed?.Invoke(); });
+                Looper.MainLooper.Post(() => Client.OnPageFinished(this, url));
             }
             catch (Exception ex) when (ex is HttpRequestException || ex is UriFormatException || ex is TaskCanceledException)
             {
@@ -139,7 +136,7 @@ namespace Android.Webkit
                 Title = null;
                 Text = null;
                 Links.Clear();
-                Looper.MainLooper.Post(() => { Client.OnReceivedError(this, url, ex.Message); Changed?.Invoke(); });
+                Looper.MainLooper.Post(() => Client.OnReceivedError(this, url, ex.Message));
             }
         }
 

@@ -195,8 +195,6 @@ namespace Xamarin.Forms.Platform.Android
         /// <summary>The alerts and prompts the app shows, newest last, until the player answers.</summary>
         public List<object> PendingDialogs { get; } = new List<object>();
 
-        public event Action Changed;
-
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
@@ -209,14 +207,9 @@ namespace Xamarin.Forms.Platform.Android
             MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (page, args) => Show(args));
             MessagingCenter.Subscribe<Page, PromptArguments>(this, Page.PromptSignalName, (page, args) => Show(args));
             application.SendStart();
-            Changed?.Invoke();
         }
 
-        void Show(object dialog)
-        {
-            PendingDialogs.Add(dialog);
-            Changed?.Invoke();
-        }
+        void Show(object dialog) => PendingDialogs.Add(dialog);
 
         /// <summary>The player answers the newest alert or prompt: the button's text, and for a prompt the text typed.</summary>
         public bool AnswerDialog(string button, string text = null)
