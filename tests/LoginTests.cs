@@ -154,6 +154,8 @@ namespace CalvaVio.Tests
             s.WaitFor(() => s.Phone.CurrentPage is MELTEDOR.Views.MainWebviewDetail);
             Assert.True(s.Main.IsLoggedIn);
             Assert.Equal("Sportsbook", s.Phone.CurrentPage.Title);
+            s.WaitFor(() => s.Screen.Contains("Upload a government ID to verify your account."));
+            Assert.StartsWith("https://", s.Phone.WebViewShown.Control.Url);
         }
     }
 }

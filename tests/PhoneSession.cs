@@ -14,16 +14,16 @@ using Xunit;
 namespace CalvaVio.Tests
 {
     /// <summary>
-    /// The app as a player starts it: the server stand-in on a free loopback port (one for the
-    /// test run), and a new activity on the phone stand-in with its own data folder.
+    /// The app as a player starts it: the server stand-in on free loopback ports, http and https (one
+    /// for the test run), and a new activity on the phone stand-in with its own data folder.
     /// </summary>
     public sealed class PhoneSession : IDisposable
     {
         static readonly Lazy<(WebApplication App, string Address)> Server = new Lazy<(WebApplication, string)>(() =>
         {
-            WebApplication app = MobileServicesServer.Build(new[] { "--urls", "http://127.0.0.1:0" });
+            WebApplication app = MobileServicesServer.Build(new[] { "--urls", "http://127.0.0.1:0;https://127.0.0.1:0" });
             app.StartAsync().GetAwaiter().GetResult();
-            return (app, app.Urls.First() + "/");
+            return (app, app.Urls.First(u => u.StartsWith("http:")) + "/");
         });
 
         public static string ServerAddress => Server.Value.Address;

@@ -2,11 +2,15 @@
 // the real work on a small accounts data file (Data/accounts.json), kept in memory while it runs:
 // sessions by the ASP.NET_SessionId cookie, logins, sign-on tokens, identity checks, e-mailed
 // codes, password and e-mail changes, balances; it serves the config store, the string store and
-// plain HTML pages whose links carry the quatavan:// callbacks the app watches for.
+// plain HTML pages whose links carry the quatavan:// callbacks the app watches for. It serves them
+// over https too, with a certificate for localhost that it makes when it starts and whose public part
+// it puts in CALVAVIO_CERTIFICATES, the folder of certificates installed on the phone stand-in.
 // Wire format: JSON bodies with the C# property names; a fault is HTTP 400 with
 // {"Reason", "Message", "Properties", "StatusCode"}.
 using System.Collections.Concurrent;
 using System.Net;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
 using System.Text.Json;
 using System.Text.Json.Nodes;
 using MobileServices;
@@ -72,7 +76,9 @@ namespace MobileServices
         {
             var builder = WebApplication.CreateBuilder(new WebApplicationOptions { Args = args, ContentRootPath = AppContext.BaseDirectory });
             if (builder.Configuration["urls"] == null)
-                builder.WebHost.UseUrls("http://localhost:5080");
+                builder.WebHost.UseUrls("http://localhost:5080", "https://localhost:5443");
+            X509Certificate2 certificate = LocalhostCertificate();
+            builder.WebHost.ConfigureKestrel(k => k.ConfigureHttpsDefaults(h => h.ServerCertificate = certificate));
             builder.Logging.SetMinimumLevel(LogLevel.Warning);
             builder.Services.ConfigureHttpJsonOptions(o => o.SerializerOptions.PropertyNamingPolicy = null);
             var app = builder.Build();
@@ -97,14 +103,39 @@ namespace MobileServices
         /// <summary>The state of each running server, so a test can read what it holds (the e-mails it sent).</summary>
         public static readonly ConcurrentDictionary<WebApplication, ServerState> Instances = new();
 
+        /// <summary>The folder of certificates installed on the phone stand-in.</summary>
+        public static string CertificatesFolder => Environment.GetEnvironmentVariable("CALVAVIO_CERTIFICATES")
+            ?? Path.Combine(Path.GetTempPath(), "calvavio-certificates");
+
+        /// <summary>A self-signed certificate for localhost; its public part is installed on the phone until the server ends.</summary>
+        static X509Certificate2 LocalhostCertificate()
+        {
+            using RSA key = RSA.Create(2048);
+            var request = new CertificateRequest("CN=localhost", key, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
+            var names = new SubjectAlternativeNameBuilder();
+            names.AddDnsName("localhost");
+            names.AddIpAddress(IPAddress.Loopback);
+            names.AddIpAddress(IPAddress.IPv6Loopback);
+            request.CertificateExtensions.Add(names.Build());
+            request.CertificateExtensions.Add(new X509EnhancedKeyUsageExtension(new OidCollection { new Oid("1.3.6.1.5.5.7.3.1") }, false));
+            X509Certificate2 certificate = request.CreateSelfSigned(DateTimeOffset.Now.AddDays(-1), DateTimeOffset.Now.AddYears(1));
+            string file = Path.Combine(Directory.CreateDirectory(CertificatesFolder).FullName, certificate.Thumbprint + ".crt");
+            File.WriteAllText(file, certificate.ExportCertificatePem());
+            AppDomain.CurrentDomain.ProcessExit += (_, _) => File.Delete(file);
+            return certificate;
+        }
+
         static string Server(HttpContext c) => $"{c.Request.Scheme}://{c.Request.Host}";
+
+        /// <summary>The server's https address, as it listens.</summary>
+        static string SecureServer(WebApplication app) => app.Urls.FirstOrDefault(u => u.StartsWith("https:"));
 
         static void Map(WebApplication app, ServerState state)
         {
             app.MapPost("/api/app/session", (HttpContext c) => { state.NewSession(c); return true; });
             app.MapGet("/api/app/config", (HttpContext c) => Results.Content(state.ConfigJson.Replace("{server}", Server(c)), "application/json"));
             app.MapGet("/api/app/strings/{env}", (HttpContext c, string env) => state.Strings.TryGetValue(env, out string json)
-                ? Results.Content(json.Replace("{server}", Server(c)), "application/json")
+                ? Results.Content(json.Replace("{server}", Server(c)).Replace("{secureserver}", SecureServer(app)), "application/json")
                 : Results.NotFound());
             app.MapPost("/api/app/geocomplylicense", (LicenseArgs a) => new { License = "license-" + Guid.NewGuid().ToString("N")[..12] });
 

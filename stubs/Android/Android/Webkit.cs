@@ -1,13 +1,17 @@
 // Stand-in for Android.Webkit (part of the Android host stand-in, stubs/Android): a web view that
 // loads pages over HTTP with one cookie store, keeps its history, runs the page's "script" by
 // logging it, and lets the page's script call the app's JavaScript interfaces. There is no browser
-// engine: a page's title, text and links are read from its HTML.
+// engine: a page's title, text and links are read from its HTML. Besides the system's certificates it
+// trusts those installed on the phone: the files in the folder CALVAVIO_CERTIFICATES (by default
+// calvavio-certificates in the temporary folder), where the server stand-in puts its own.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Net.Security;
 using System.Reflection;
+using System.Security.Cryptography.X509Certificates;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Android.OS;
@@ -122,7 +126,12 @@ namespace Android.Webkit
                 var uri = new Uri(url);
                 if (uri.Scheme != "http" && uri.Scheme != "https")
                     throw new HttpRequestException("net::ERR_UNKNOWN_URL_SCHEME");
-                using var client = new HttpClient(new HttpClientHandler { CookieContainer = CookieManager.Instance.Container });
+                using var client = new HttpClient(new HttpClientHandler
+                {
+                    CookieContainer = CookieManager.Instance.Container,
+                    ServerCertificateCustomValidationCallback = (request, certificate, chain, errors) => errors == SslPolicyErrors.None
+                        || errors == SslPolicyErrors.RemoteCertificateChainErrors && Installed(certificate),
+                });
                 HttpResponseMessage response = await client.GetAsync(uri);
                 string html = await response.Content.ReadAsStringAsync();
                 if (!response.IsSuccessStatusCode)
@@ -138,6 +147,14 @@ namespace Android.Webkit
                 Links.Clear();
                 Looper.MainLooper.Post(() => Client.OnReceivedError(this, url, ex.Message));
             }
+        }
+
+        /// <summary>The certificate is one of those installed on the phone.</summary>
+        static bool Installed(X509Certificate2 certificate)
+        {
+            string folder = Environment.GetEnvironmentVariable("CALVAVIO_CERTIFICATES") ?? System.IO.Path.Combine(System.IO.Path.GetTempPath(), "calvavio-certificates");
+            return System.IO.Directory.Exists(folder) && System.IO.Directory.GetFiles(folder, "*.crt")
+                .Any(f => X509Certificate2.CreateFromPem(System.IO.File.ReadAllText(f)).RawData.AsSpan().SequenceEqual(certificate.RawData));
         }
 
         void Read(string html)
