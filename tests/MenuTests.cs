@@ -115,7 +115,9 @@ namespace CalvaVio.Tests
             s.Do("tap Menu", "tap Settings", "tap Default Bet Amounts");
             Assert.Contains("PROMPT Default Bet Amounts", s.Screen);
             s.Do("type Amounts 10,20,50", "tap Menu", "tap Home");
-            string addresses = (string)s.Phone.Js("getServiceAddresses");
+            var output = new System.IO.StringWriter();
+            s.Phone.Run(new System.IO.StringReader("js getServiceAddresses"), output);
+            string addresses = output.ToString().Split('\n').Single(l => l.StartsWith("(the page got) {"));
             Assert.Contains("\"DefaultBetAmount\":\"10,20,50\"", addresses);
             Assert.Contains("\"AccountNumber\":\"100001\"", addresses);
         }

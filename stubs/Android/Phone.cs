@@ -22,6 +22,8 @@ namespace Android
         readonly Dictionary<Xamarin.Forms.WebView, WebViewRenderer> _renderers = new Dictionary<Xamarin.Forms.WebView, WebViewRenderer>();
         readonly List<string> _opened = new List<string>();
         readonly List<string> _toasts = new List<string>();
+        /// <summary>What the page's script got back from its last call to the app.</summary>
+        object _returned;
         VisualElement _focused;
 
         /// <summary>Android starts the app: it creates the activity and calls OnCreate.</summary>
@@ -360,7 +362,7 @@ namespace Android
                 case "tap": Tap(line.Trim().Substring(4).Trim()); break;
                 case "type" when words.Length >= 2: Type(words[1], words.Length > 2 ? words[2] : string.Empty); break;
                 case "back": Back(); break;
-                case "js" when words.Length >= 2: Js(words[1], words.Length > 2 ? words[2].Split(' ', StringSplitOptions.RemoveEmptyEntries) : Array.Empty<string>()); break;
+                case "js" when words.Length >= 2: _returned = Js(words[1], words.Length > 2 ? words[2].Split(' ', StringSplitOptions.RemoveEmptyEntries) : Array.Empty<string>()); break;
                 case "link" when words.Length == 2: Link(words[1]); break;
                 case "pause": _activity.Pause(); break;
                 case "resume": _activity.Resume(); break;
@@ -390,6 +392,9 @@ namespace Android
                 foreach (string uri in _opened)
                     output.WriteLine("(opened outside the app) " + uri);
                 _opened.Clear();
+                if (_returned != null)
+                    output.WriteLine("(the page got) " + _returned);
+                _returned = null;
                 output.Write(Screen());
                 _toasts.Clear();
                 if (_activity.IsFinishing)
