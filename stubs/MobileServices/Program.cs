@@ -137,7 +137,6 @@ namespace MobileServices
             app.MapGet("/api/app/strings/{env}", (HttpContext c, string env) => state.Strings.TryGetValue(env, out string json)
                 ? Results.Content(json.Replace("{server}", Server(c)).Replace("{secureserver}", SecureServer(app)), "application/json")
                 : Results.NotFound());
-            app.MapPost("/api/app/geocomplylicense", (LicenseArgs a) => new { License = "license-" + Guid.NewGuid().ToString("N")[..12] });
 
             app.MapPost("/api/player/login", (HttpContext c, LoginArgs a) => Login(c, state, a));
             app.MapPost("/api/player/autologin", (HttpContext c, TokenData t) => AutoLogin(c, state, t));
@@ -299,7 +298,6 @@ namespace MobileServices
     public record OtpArgs(string Email, string Code);
     public record Credentials(string Ssnlast4, string Birthdate);
     public record IdentityArgs(Credentials RequestCredentials);
-    public record LicenseArgs(string License);
 
     /// <summary>What the server holds while it runs: accounts, sessions, tokens, e-mails, data files.</summary>
     public class ServerState
