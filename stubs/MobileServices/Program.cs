@@ -104,7 +104,7 @@ namespace MobileServices
         public static readonly ConcurrentDictionary<WebApplication, ServerState> Instances = new();
 
         /// <summary>The folder of certificates installed on the phone stand-in.</summary>
-        public static string CertificatesFolder => Environment.GetEnvironmentVariable("CALVAVIO_CERTIFICATES")
+        static string CertificatesFolder => Environment.GetEnvironmentVariable("CALVAVIO_CERTIFICATES")
             ?? Path.Combine(Path.GetTempPath(), "calvavio-certificates");
 
         /// <summary>A self-signed certificate for localhost; its public part is installed on the phone until the server ends.</summary>
