@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Threading;
 using GalaSoft.MvvmLight.Ioc;
 using PLEE.Services;
 using Xunit;
@@ -58,6 +59,7 @@ namespace CalvaVio.Tests
             s.WaitFor(() => Landing(s)?.Contains("Logged in as 100006") == true);
 
             s.Do("js navigate Logout");
+            s.WaitFor(() => !s.Main.IsLoggedIn && !s.Main.IsBusy);
             StartLogin(s, "100006", "Bet2024");
             s.WaitFor(() => s.Phone.CurrentPage is MELTEDOR.Views.TwoFactorAuthPage);
             s.Do("type datePicker 05/17/1980", "type SSNEntry 1111");
@@ -85,6 +87,39 @@ namespace CalvaVio.Tests
             s.WaitFor(() => s.Phone.Activity.PendingDialogs.Any());
             Assert.Contains("The code is not right", s.Screen);
             s.Do("tap OK");
+
+            // A tick that is due runs before the answer to a resend: the countdown goes on from the new code's time.
+            var vm = (MELTEDOR.ViewModels.VmMultiFactorAuth)s.Phone.CurrentPage.BindingContext;
+            Thread.Sleep(1100);
+            s.Do("tap Resend code");
+            s.WaitFor(() => s.Screen.Contains("We sent a new code to"));
+            s.WaitFor(() => vm.OTPTimeLapseForTwoFA < vm.TimeLapseForTwoFA, 5);
+
+            // Back from the background within a second of a tick: one countdown, not two.
+            s.Do("pause", "resume");
+            double left = vm.OTPTimeLapseForTwoFA;
+            s.WaitFor(() => vm.OTPTimeLapseForTwoFA < left);
+            Thread.Sleep(500);
+            s.Phone.Settle();
+            Assert.Equal(left - 1, vm.OTPTimeLapseForTwoFA);
+
+            // Too many resends stop the countdown, and coming back from the background leaves it stopped.
+            for (int i = 0; i < 2; i++)
+            {
+                s.WaitFor(() => vm.OTPTimeLapseForTwoFA < vm.TimeLapseForTwoFA - 1);
+                double before = vm.OTPTimeLapseForTwoFA;
+                s.Do("tap Resend code");
+                s.WaitFor(() => vm.OTPTimeLapseForTwoFA > before);
+            }
+            s.Do("tap Resend code");
+            Assert.Contains("Too many attempts.", s.Screen);
+            code = PhoneSession.ServerState.Mail("gus.hale@example.com").Last().Substring("Your CalvaVio login code is ".Length, 6);
+            s.Do("pause", "resume");
+            left = vm.OTPTimeLapseForTwoFA;
+            Thread.Sleep(1100);
+            s.Phone.Settle();
+            Assert.Equal(left, vm.OTPTimeLapseForTwoFA);
+
             s.Do("tap I no longer have this e-mail");
             Assert.Contains("If you no longer have this e-mail address, please contact us.", s.Screen);
             s.Do("tap Contact us");
@@ -93,7 +128,6 @@ namespace CalvaVio.Tests
             s.WaitFor(() => s.Phone.CurrentPage is MELTEDOR.Views.MultiFactorAuthPage);
 
             s.Do(Enumerable.Range(1, 6).Select(i => $"type step{i} {code[i - 1]}").ToArray());
-            var vm = (MELTEDOR.ViewModels.VmMultiFactorAuth)s.Phone.CurrentPage.BindingContext;
             vm.SubmitCommand.Execute(null);
             s.WaitFor(() => Landing(s)?.Contains("Logged in as 100007") == true);
         }
@@ -106,11 +140,27 @@ namespace CalvaVio.Tests
             {
                 StartLogin(s, user, password);
                 s.WaitFor(() => s.Phone.CurrentPage?.GetType() == page);
-                s.Do("tap Cancel");
+                // A double tap: the second click comes before the dialog has closed.
+                var cancel = s.Phone.CurrentPage.Descendants().OfType<Xamarin.Forms.Button>().First(b => b.Text == "Cancel").Command;
+                cancel.Execute(null);
+                cancel.Execute(null);
+                s.Phone.Settle();
                 s.WaitFor(() => s.Phone.CurrentPage is MELTEDOR.Views.LandingPage);
                 Assert.False(s.Main.IsLoggedIn);
                 Assert.Empty(s.Phone.Activity.PendingDialogs);
             }
+
+            // Cancel while the identity check is on its way: its answer comes to a closed dialog.
+            StartLogin(s, "100006", "Bet2024");
+            s.WaitFor(() => s.Phone.CurrentPage is MELTEDOR.Views.TwoFactorAuthPage);
+            s.Do("type datePicker 05/17/1980", "type SSNEntry 4321");
+            string session = SimpleIoc.Default.GetInstance<PLEE.AppServices.IApiServiceFactory>().GetCookies()["ASP.NET_SessionId"].Value;
+            s.Phone.Execute("tap Submit");
+            s.Do("tap Cancel");
+            s.WaitFor(() => PhoneSession.ServerState.SessionById(session)?.Player != null);
+            s.Phone.Settle(500);
+            Assert.Empty(s.Phone.Activity.PendingDialogs);
+            Assert.False(s.Main.IsLoggedIn);
         }
     }
 }

@@ -61,9 +61,15 @@ namespace CalvaVio.Tests
 
             s.Do("tap Login");
             s.WaitFor(() => s.Phone.WebViewShown?.Control.Links.Any(l => l.Key == "Continue") == true);
+            var log = new System.IO.StringWriter();
+            var listener = new System.Diagnostics.TextWriterTraceListener(log);
+            System.Diagnostics.Trace.Listeners.Add(listener);
             s.Do("link " + s.Phone.WebViewShown.Control.Links.First(l => l.Key == "Continue").Value);
             s.WaitFor(() => Landing(s)?.Contains("Logged in as 100003") == true);
+            System.Diagnostics.Trace.Listeners.Remove(listener);
             Assert.True(VmMain.AuthDelegateData.TryGetValue("Meltedor.SsoToken", out string token) && token.Length == 32);
+            Assert.Contains("Navigating to quatavan://***", log.ToString());
+            Assert.DoesNotContain(token, log.ToString());
         }
 
         [Fact]

@@ -117,8 +117,7 @@ namespace MELTEDOR
 
         /// <summary>
         /// Completes once: with OpenLogin after a successful submit, or as canceled from
-        /// CancelCommand. A TaskCompletionSource can be completed only once, so a second SetResult
-        /// or SetCanceled would throw.
+        /// CancelCommand. It can be completed only once; a second submit or cancel is ignored.
         /// </summary>
         internal Task<PasswordExpireDialogResult> Execute() => _modalCompletionSource.Task;
 
@@ -842,7 +841,7 @@ namespace MELTEDOR
 
                         // Reached only after the service call returns without throwing. When Email
                         // is empty it falls back to SavedEmail.
-                        _modalCompletionSource.SetResult(new PasswordExpireDialogResult { ModalResult = NewPwdDialogModalResult.OpenLogin, Email = string.IsNullOrEmpty(Email) ? SavedEmail : Email });
+                        _modalCompletionSource.TrySetResult(new PasswordExpireDialogResult { ModalResult = NewPwdDialogModalResult.OpenLogin, Email = string.IsNullOrEmpty(Email) ? SavedEmail : Email });
 
                     }
                     catch (ApiFaultException2 faultError) when (faultError.Reason == ApiFaultReason.NetworkUnavailable)
@@ -988,12 +987,12 @@ namespace MELTEDOR
         }
         /// <summary>
         /// Cancel is blocked while busy. This keeps it from completing the modal task while a
-        /// submit might still call SetResult.
+        /// submit might still complete it.
         /// </summary>
         bool _CancelCommandCanExecute() => !IsBusy;
         void CancelCommandExecute()
         {
-            _modalCompletionSource.SetCanceled();
+            _modalCompletionSource.TrySetCanceled();
         }
 
         public RelayCommand<object> ShowHidePasswordCommand

@@ -98,9 +98,9 @@ namespace MELTEDOR.Services
 
         void SendNotification()
         {
-            // %h is the hour component only, so a session of 25 hours shows as 1 hour.
+            // Whole hours, days included, so a session of 25 hours shows as 25 hours.
             TimeSpan duration = DateTime.Now - _currentSessionStarted.Value;
-            string hours = duration.ToString(@"%h");
+            string hours = ((int)duration.TotalHours).ToString();
             string minutes = duration.ToString(@"%m");
 
             string adverb = string.Empty;
@@ -115,7 +115,7 @@ namespace MELTEDOR.Services
                 adverb = (hours == "1") ? hours + " hour" : hours + " hours";
                 if (minutes != "0")
                 {
-                    adverb = adverb + ", " + minutes + " minutes";
+                    adverb = adverb + ", " + ((minutes == "1") ? minutes + " minute" : minutes + " minutes");
                 }
             }
 

@@ -710,6 +710,7 @@ namespace MELTEDOR.ViewModels
                     ValidUserColor = string.IsNullOrEmpty(this.UserName) ? (Color)Application.Current.Resources["InValidLoginEntry"] : this.UserName.Length >= UserMinLength ? (Color)Application.Current.Resources["ValidLoginEntry"] : (Color)Application.Current.Resources["InValidLoginEntry"];
                     ValidPasswordColor = string.IsNullOrEmpty(this.Password) ? (Color)Application.Current.Resources["InValidLoginEntry"] :
                     this.Password.Length >= PasswordMinLength ? (Color)Application.Current.Resources["ValidLoginEntry"] : (Color)Application.Current.Resources["InValidLoginEntry"];
+                    ValidUser = false;
                     SetEmailEntryFieldTintColor();
                     return !String.IsNullOrEmpty(this.UserName) && !String.IsNullOrEmpty(this.Password)
 
@@ -859,7 +860,7 @@ namespace MELTEDOR.ViewModels
             else
             {
                 ChangeUserSuccessFaileImage(false,false);
-                SetTintColorForUser((Color)Application.Current.Resources["LoginEntryFocusColor"],true);
+                SetTintColorForUser((Color)Application.Current.Resources["LoginEntryFocusColor"],false);
             }
         }
 

@@ -500,6 +500,10 @@ namespace MELTEDOR.ViewModels
                             // scans use it too, not just the retry below.
                             _beaconService.licenseString = licenseResposne.License;
                             RequestBeaconResp beaconSecondResult = await _beaconService.FindBeacons();
+                            if (beaconSecondResult == null)
+                            {
+                                return new PositionOnFileRequiredResponse(false, PositionOnFileRequiredResult.BeaconFailed);
+                            }
                             if (beaconSecondResult.Success)
                             {
                                 return new PositionOnFileRequiredResponse(true, PositionOnFileRequiredResult.BeaconSucceeded, null, null, null, beaconSecondResult.Data);

@@ -33,9 +33,8 @@ namespace MELTEDOR.ViewModels
 
         void CloseCommandExecute()
         {
-            // SetCanceled throws if the task is already cancelled, so Close and Cancel together
-            // must not both run.
-            _modalCompletionSource.SetCanceled();
+            // Close and Cancel may both run; the first one cancels and the other is ignored.
+            _modalCompletionSource.TrySetCanceled();
         }
 
         internal Task<bool> Execute()
@@ -60,7 +59,7 @@ namespace MELTEDOR.ViewModels
 
         public void Cancel()
         {
-            _modalCompletionSource.SetCanceled();
+            _modalCompletionSource.TrySetCanceled();
         }
     }
 }

@@ -25,7 +25,7 @@ namespace MELTEDOR.ViewModels
 
         private void CloseCommandExecute()
         {
-            _modalCompletionSource.SetCanceled();
+            _modalCompletionSource.TrySetCanceled();
         }
 
         public override async Task<bool> OnNavigating( WebNavigatingEventArgs args )
@@ -39,9 +39,8 @@ namespace MELTEDOR.ViewModels
             // true.
             if ( uri.Scheme == "quatavan" )
             {
-                // SetResult and SetCanceled throw if the task has already completed, so only one
-                // completion path may fire.
-                _modalCompletionSource.SetResult( true );
+                // Only the first completion path counts; a later one is ignored.
+                _modalCompletionSource.TrySetResult( true );
                 return false;
             }
 
@@ -60,7 +59,7 @@ namespace MELTEDOR.ViewModels
             {
                 Logger.Error(_tag, "Navigation failed to " + args.Url );
                 await Interact.DisplayAlert("Connection Error", "Unable to connect to the service. Please try again later.", "OK");
-                _modalCompletionSource.SetCanceled();
+                _modalCompletionSource.TrySetCanceled();
             }
         }
 
@@ -71,7 +70,7 @@ namespace MELTEDOR.ViewModels
 
         public void Cancel()
         {
-            _modalCompletionSource.SetCanceled();
+            _modalCompletionSource.TrySetCanceled();
         }
     }
 }

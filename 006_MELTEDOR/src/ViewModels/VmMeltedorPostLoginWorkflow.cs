@@ -69,7 +69,8 @@ namespace MELTEDOR.ViewModels
 
             RemoveBusy( "Please wait..." );
 
-            Logger.Debug( _tag, "Navigating to " + args.Url );
+            // The session key rides in a quatavan URL, so those are masked like the issuer values.
+            Logger.Debug( _tag, "Navigating to " + ( args.Url.StartsWith( "quatavan:", StringComparison.OrdinalIgnoreCase ) ? "quatavan://***" : args.Url ) );
 
             var uri = new Uri( args.Url );
             if ( uri.Scheme == "quatavan" )

@@ -21,9 +21,9 @@ namespace MELTEDOR.ViewModels
         private readonly string _tag = "VmMeltedorPostLoginWorkflow";
 
         /// <summary>
-        /// This source completes only once, and a second SetCanceled or SetResult throws. So
-        /// whichever of close, cancel, a nosso address, a token address or an initial load failure
-        /// comes first decides the outcome.
+        /// This source completes only once: whichever of close, cancel, a nosso address, a token
+        /// address or an initial load failure comes first decides the outcome, and the later ones
+        /// are ignored.
         /// </summary>
         private readonly TaskCompletionSource<bool> _modalCompletionSource = new TaskCompletionSource<bool>();
 
@@ -43,7 +43,7 @@ namespace MELTEDOR.ViewModels
 
         private void CloseCommandExecute()
         {
-            _modalCompletionSource.SetCanceled();
+            _modalCompletionSource.TrySetCanceled();
         }
 
         /// <summary>
@@ -54,14 +54,15 @@ namespace MELTEDOR.ViewModels
         {
             RemoveBusy("Please wait");
 
-            Logger.Debug(_tag, "Navigating to " + args.Url);
+            // A quatavan URL carries the user name and SSO token, so it is masked.
+            Logger.Debug(_tag, "Navigating to " + (args.Url.StartsWith("quatavan:", StringComparison.OrdinalIgnoreCase) ? "quatavan://***" : args.Url));
             var uri = new Uri(args.Url);
             if (uri.Scheme == "quatavan")
             {
                 // The host is compared case-insensitively, so NOSSO and nosso both cancel.
                 if (uri.Host.ToLower() == "nosso")
                 {
-                    _modalCompletionSource.SetCanceled();
+                    _modalCompletionSource.TrySetCanceled();
                 }
                 else
                 {
@@ -79,7 +80,7 @@ namespace MELTEDOR.ViewModels
                     _tokenData.IssuerValues["Meltedor.UserName"] = username;
                     _tokenData.IssuerValues["Meltedor.SsoToken"] = ssoToken;
 
-                    _modalCompletionSource.SetResult(true);
+                    _modalCompletionSource.TrySetResult(true);
                 }
                 return false;
             }
@@ -105,14 +106,14 @@ namespace MELTEDOR.ViewModels
                 {
                     Logger.Error(_tag, "Navigation failed to " + args.Url);
                     await Interact.DisplayAlert("Connection Error", "Unable to connect to the service. Please try again later.", "OK");
-                    _modalCompletionSource.SetCanceled();
+                    _modalCompletionSource.TrySetCanceled();
                 }
             }
         }
 
         public void Cancel()
         {
-            _modalCompletionSource.SetCanceled();
+            _modalCompletionSource.TrySetCanceled();
         }
 
         /// <summary>

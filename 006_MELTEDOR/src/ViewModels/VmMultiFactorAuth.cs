@@ -420,13 +420,13 @@ namespace MELTEDOR.ViewModels
 
         /// <summary>
         /// Unsubscribe before cancelling so background and foreground events no longer restart the
-        /// timer. A second cancel would throw, because the completion source is already done.
+        /// timer. A second cancel is ignored, because the completion source is already done.
         /// </summary>
         private void CancelCommandExecute()
         {
             Messaging.Unsubscribe<bool>(this, MessageType.AppWentToBackground);
             Messaging.Unsubscribe<int>(this, MessageType.AppWentToForeground);
-            _modalCompletionSource.SetCanceled();
+            _modalCompletionSource.TrySetCanceled();
         }
 
         /// <summary>
@@ -465,7 +465,7 @@ namespace MELTEDOR.ViewModels
                 _stopLoop = true;
                 Messaging.Unsubscribe<bool>(this, MessageType.AppWentToBackground);
                 Messaging.Unsubscribe<int>(this, MessageType.AppWentToForeground);
-                _modalCompletionSource.SetResult(new LoginDialogResult { ModalResult = LoginDialogModalResult.CloseOk, LoginResp = resp });
+                _modalCompletionSource.TrySetResult(new LoginDialogResult { ModalResult = LoginDialogModalResult.CloseOk, LoginResp = resp });
             }
             catch (ApiFaultException2 ex)
             {
@@ -577,10 +577,10 @@ namespace MELTEDOR.ViewModels
                         return;
                     }
                     // If the old timer is still running when this runs, it keeps going from the
-                    // reset value. A new timer starts only when the old one has already run down
-                    // to zero.
+                    // reset value. A new timer starts when the old one has run down to zero or has
+                    // already stopped on _stopLoop.
                     _stopLoop = false;
-                    if (OTPTimeLapseForTwoFA <= 0)
+                    if (OTPTimeLapseForTwoFA <= 0 || !_timerRunning)
                     {
                         OTPTimeLapseForTwoFA = TimeLapseForTwoFA;
                         ShowingTimer();
@@ -687,16 +687,18 @@ namespace MELTEDOR.ViewModels
         private bool IsResendingOTP;
 
         private bool _stopLoop;
+        private bool _timerRunning;
         /// <summary>
         /// Ticks once a second until _stopLoop is set or the count reaches zero. Returning false
-        /// from the callback ends that timer.
+        /// from the callback ends that timer, and _timerRunning tells whether one still ticks.
         /// </summary>
         private void ShowingTimer()
         {
+            _timerRunning = true;
             StartTimer(new TimeSpan(0, 0, 1), () =>
             {
                 if (_stopLoop)
-                    return false;
+                    return _timerRunning = false;
 
                 // The screen update is queued, while the decrement below runs right away, so the
                 // update may read the already lowered value.
@@ -721,7 +723,7 @@ namespace MELTEDOR.ViewModels
                 OTPTimeLapseForTwoFA--;
                 // With 1 second left, the count drops to 0 and the timer ends. A later resend then
                 // has to start a new one.
-                return OTPTimeLapseForTwoFA > 0;
+                return _timerRunning = OTPTimeLapseForTwoFA > 0;
             });
         }
 
@@ -731,6 +733,10 @@ namespace MELTEDOR.ViewModels
         /// </summary>
         private void OnAppResume(object arg1, int arg2)
         {
+            // A countdown stopped for a lock, too many attempts, a refused send or a lost address
+            // stays stopped.
+            if (!IsVisisbleSubmitCancelButtons)
+                return;
             var duration = Convert.ToInt32(OTPTimeLapseForTwoFA - arg2);
             if (duration <= 0)
             {
@@ -742,13 +748,13 @@ namespace MELTEDOR.ViewModels
                 OTPTimeLapseForTwoFA = duration;
             }
             _stopLoop = false;
-            if (OTPTimeLapseForTwoFA > 0)
+            if (OTPTimeLapseForTwoFA > 0 && !_timerRunning)
                 ShowingTimer();
         }
 
         /// <summary>
         /// Going to the background stops the countdown on its next tick, and OnAppResume
-        /// recalculates and restarts it.
+        /// recalculates it and restarts it if that tick has come.
         /// </summary>
         private void OnAppSuspend(object arg1, bool arg2)
         {

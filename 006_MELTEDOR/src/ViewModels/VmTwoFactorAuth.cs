@@ -27,8 +27,8 @@ namespace MELTEDOR.ViewModels
         private readonly IApiServiceFactory _svcFactory;
         protected readonly VmNotification _notify;
         /// <summary>
-        /// This source completes once, with a result or as canceled; a second SetResult or
-        /// SetCanceled throws InvalidOperationException, so each path completes it only once.
+        /// This source completes once, with a result or as canceled; the first path to complete
+        /// it decides, and a later submit or cancel is ignored.
         /// </summary>
         private readonly TaskCompletionSource<LoginDialogResult> _modalCompletionSource = new TaskCompletionSource<LoginDialogResult>();
         private string _dateOfBirthErrorText;
@@ -288,7 +288,7 @@ namespace MELTEDOR.ViewModels
                 // reached the birth day-of-year. For example, born 2000 on day 100 and checked in
                 // 2024 on day 100 gives 23 + 1 = 24, and on day 99 gives 23.
                 int Age = ((DateTime.Now.Year - DateOfBirth.Year) - 1) +
-                (((DateTime.Now.DayOfYear - 1) < DateOfBirth.DayOfYear) ? 0 : 1);
+                ((DateTime.Now.DayOfYear < DateOfBirth.DayOfYear) ? 0 : 1);
                 // Replacing '-' with '/' keeps the slash format for cultures whose date separator
                 // is '-'.
                 DateOfBirthText = DateOfBirth.Date.ToString("MM/dd/yyyy").Replace('-', '/');
@@ -320,7 +320,7 @@ namespace MELTEDOR.ViewModels
 
         private void CancelCommandExecute()
         {
-            _modalCompletionSource.SetCanceled();
+            _modalCompletionSource.TrySetCanceled();
         }
 
         /// <summary>
@@ -349,7 +349,7 @@ namespace MELTEDOR.ViewModels
                 {
                     // Success ends the modal; on failure the completion source is left pending so
                     // the user can try again.
-                    _modalCompletionSource.SetResult(new LoginDialogResult { ModalResult = LoginDialogModalResult.CloseOk, LoginResp = responseObject.LoginResp });
+                    _modalCompletionSource.TrySetResult(new LoginDialogResult { ModalResult = LoginDialogModalResult.CloseOk, LoginResp = responseObject.LoginResp });
                 }
                 else
                     await _notify.CheckStatusResponse(responseObject);
@@ -363,7 +363,7 @@ namespace MELTEDOR.ViewModels
                 // shown and the dialog stays open.
                 if (result1 == 64)
                 {
-                    _modalCompletionSource.SetResult(new LoginDialogResult { ModalResult = LoginDialogModalResult.VerifyAttemptsExceeded });
+                    _modalCompletionSource.TrySetResult(new LoginDialogResult { ModalResult = LoginDialogModalResult.VerifyAttemptsExceeded });
                 }
                 else
                     await _notify.HandleException(apiFaultEx);

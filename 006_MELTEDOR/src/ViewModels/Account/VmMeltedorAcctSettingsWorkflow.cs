@@ -43,7 +43,7 @@ namespace MELTEDOR.ViewModels.Account
         /// </summary>
         private void CloseCommandExecute()
         {
-           _modalCompletionSource.SetCanceled();
+           _modalCompletionSource.TrySetCanceled();
         }
         
         /// <summary>
@@ -61,7 +61,7 @@ namespace MELTEDOR.ViewModels.Account
             // The host is compared after lowercasing; the scheme is compared exactly as given.
             if (link.Scheme == "quatavan" && link.Host.ToLower() == "logoutconfirmation")
             {
-                _modalCompletionSource.SetResult(AcctSettingsWorkflowResult.Logout);
+                _modalCompletionSource.TrySetResult(AcctSettingsWorkflowResult.Logout);
                 return false;
             }
             return true;
@@ -80,14 +80,14 @@ namespace MELTEDOR.ViewModels.Account
             {
                 Logger.Error(_tag, "Navigation failed to " + args.Url);
                 await Interact.DisplayAlert("Connection Error", "Unable to connect to the service. Please try again later.", "OK");
-                _modalCompletionSource.SetCanceled();
+                _modalCompletionSource.TrySetCanceled();
                 
             }
         }
 
         public void Cancel()
         {
-            _modalCompletionSource.SetCanceled();
+            _modalCompletionSource.TrySetCanceled();
 
         }
         /// <summary>
