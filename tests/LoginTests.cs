@@ -56,6 +56,7 @@ namespace CalvaVio.Tests
             s.WaitFor(() => s.Phone.WebViewShown?.Control.Title == "Signing you in");
             s.Do("link quatavan://NoSso");
             Assert.Contains("ALERT Error: Your login failed due to a technical problem.", s.Screen);
+            Assert.Equal("Signing you in", s.Phone.WebViewShown.Control.Title);
             s.Do("tap OK");
             Assert.False(s.Main.IsLoggedIn);
 

@@ -93,12 +93,24 @@ namespace MELTEDOR.Views
 
 
 
+        VmMeltedorMain _vm;
+
         /// <summary>
-        /// Handlers are added on every binding-context change and never removed, so assigning the
-        /// same view model again makes each event fire twice.
+        /// Handlers move from the view model bound before to the new one, so each event fires once
+        /// and an old view model does not keep this page alive.
         /// </summary>
         private void LandingPage_BindingContextChanged(object sender, EventArgs e)
         {
+            if (_vm != null)
+            {
+                _vm.NavigateRequested -= Vm_NavigateRequested;
+                _vm.LoggedIn -= Vm_LoggedIn;
+                _vm.LoggedOut -= Vm_LoggedOut;
+                _vm.RegisterClicked -= Vm_RegisterClicked;
+                _vm.WithDrawalSuccess -= Vm_WithDrawalSuccess;
+                _vm.FindJalteRiaClicked -= Vm_FindMLifeClicked;
+            }
+            _vm = BindingContext as VmMeltedorMain;
             if (BindingContext is VmMeltedorMain vm)
             {
                 vm.NavigateRequested += Vm_NavigateRequested;
@@ -161,15 +173,19 @@ namespace MELTEDOR.Views
         }
 
         /// <summary>
-        /// The navigation is cancelled when the view model returns false. The await happens inside
-        /// an async void handler, so Cancel is set only after the handler has returned to the web
-        /// view.
+        /// The navigation is cancelled when the view model returns false. The web view reads
+        /// Cancel when this handler returns, so a check that is still running holds the
+        /// navigation, and an allowed one is loaded again when the check ends.
         /// </summary>
         private async void WebView_Navigating(object sender, WebNavigatingEventArgs e)
         {
             if (BindingContext is VmMeltedorMain vm)
             {
-                var result = await vm.OnNavigating(e);
+                var check = vm.OnNavigating(e);
+                e.Cancel = !check.IsCompleted;
+                var result = await check;
+                if (e.Cancel && result)
+                    WebView.Source = e.Url;
                 e.Cancel = !result;
             };
         }

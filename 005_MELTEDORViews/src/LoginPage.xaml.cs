@@ -56,6 +56,8 @@ namespace MELTEDOR.Views
         /// <inheritdoc />
 		public new void CleanupPage()
 		{
+			// Pan from the constructor is app-wide, so the app's Resize comes back with this page gone.
+			AndroidApplication.SetWindowSoftInputModeAdjust(Xamarin.Forms.Application.Current, WindowSoftInputModeAdjust.Resize);
 			BindingContext = null;
 		}
 

@@ -51,6 +51,8 @@ namespace MELTEDOR.Views
 		{
 			this.BindingContextChanged -= Page_BindingContextChanged;
 			WebView.Navigated -= WebView_Navigated;
+			if (_workflow != null)
+				_workflow.NavigateRequested -= Vm_NavigateRequested;
 
 			// Handlers are removed first, so clearing the context here does not fire
 			// Page_BindingContextChanged again.
@@ -62,12 +64,18 @@ namespace MELTEDOR.Views
 			PseudoStatusBar.HeightRequest = headerValue;
 		}
 
+		VmMeltedorMainWebDetailWorkflow _workflow;
+
 		private void Page_BindingContextChanged(object sender, EventArgs e)
 		{
 			var bindingContext = this.BindingContext as VmMeltedorMainWebDetailWorkflow;
+			// The view model bound before is let go, so each one is subscribed once and none keeps
+			// this page alive.
+			if (_workflow != null)
+				_workflow.NavigateRequested -= Vm_NavigateRequested;
+			_workflow = bindingContext;
 			if (bindingContext != null)
 			{
-				// This subscribes again each time a matching view model is set as the context.
 				bindingContext.NavigateRequested += Vm_NavigateRequested;
 			}
 		}
@@ -83,8 +91,13 @@ namespace MELTEDOR.Views
 			if(vm != null)
 			{
 				// The view model decides each navigation: when it returns false, the navigation is
-				// cancelled.
-				bool result = await vm.OnNavigating(e);
+				// cancelled. The web view reads Cancel when this handler returns, so a check still
+				// running holds the navigation, and an allowed one is loaded again when it ends.
+				var check = vm.OnNavigating(e);
+				e.Cancel = !check.IsCompleted;
+				bool result = await check;
+				if (e.Cancel && result)
+					WebView.Source = e.Url;
 				e.Cancel = !result;
 			}
 		}

@@ -70,9 +70,14 @@ namespace MELTEDOR.Views.Workflow
         {
             if (this.BindingContext is VmMeltedorWebWorkflowBase vm)
             {
-                // Navigating is not awaited by the browser, so Cancel set after this await may be
-                // read too late to stop the load.
-                var shouldLoad = await vm.OnNavigating(e);
+                // Navigating is not awaited by the browser, which reads Cancel when this handler
+                // returns: a check still running holds the navigation, and an allowed one is
+                // loaded again when it ends.
+                var check = vm.OnNavigating(e);
+                e.Cancel = !check.IsCompleted;
+                var shouldLoad = await check;
+                if (e.Cancel && shouldLoad)
+                    WebView.Source = e.Url;
                 e.Cancel = !shouldLoad;
             }
         }
