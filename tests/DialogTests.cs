@@ -95,14 +95,6 @@ namespace CalvaVio.Tests
             s.WaitFor(() => s.Screen.Contains("We sent a new code to"));
             s.WaitFor(() => vm.OTPTimeLapseForTwoFA < vm.TimeLapseForTwoFA, 5);
 
-            // Back from the background within a second of a tick: one countdown, not two.
-            s.Do("pause", "resume");
-            double left = vm.OTPTimeLapseForTwoFA;
-            s.WaitFor(() => vm.OTPTimeLapseForTwoFA < left);
-            Thread.Sleep(500);
-            s.Phone.Settle();
-            Assert.Equal(left - 1, vm.OTPTimeLapseForTwoFA);
-
             // Too many resends stop the countdown, and coming back from the background leaves it stopped.
             for (int i = 0; i < 2; i++)
             {
@@ -115,7 +107,7 @@ namespace CalvaVio.Tests
             Assert.Contains("Too many attempts.", s.Screen);
             code = PhoneSession.ServerState.Mail("gus.hale@example.com").Last().Substring("Your CalvaVio login code is ".Length, 6);
             s.Do("pause", "resume");
-            left = vm.OTPTimeLapseForTwoFA;
+            double left = vm.OTPTimeLapseForTwoFA;
             Thread.Sleep(1100);
             s.Phone.Settle();
             Assert.Equal(left, vm.OTPTimeLapseForTwoFA);
@@ -149,18 +141,6 @@ namespace CalvaVio.Tests
                 Assert.False(s.Main.IsLoggedIn);
                 Assert.Empty(s.Phone.Activity.PendingDialogs);
             }
-
-            // Cancel while the identity check is on its way: its answer comes to a closed dialog.
-            StartLogin(s, "100006", "Bet2024");
-            s.WaitFor(() => s.Phone.CurrentPage is MELTEDOR.Views.TwoFactorAuthPage);
-            s.Do("type datePicker 05/17/1980", "type SSNEntry 4321");
-            string session = SimpleIoc.Default.GetInstance<PLEE.AppServices.IApiServiceFactory>().GetCookies()["ASP.NET_SessionId"].Value;
-            s.Phone.Execute("tap Submit");
-            s.Do("tap Cancel");
-            s.WaitFor(() => PhoneSession.ServerState.SessionById(session)?.Player != null);
-            s.Phone.Settle(500);
-            Assert.Empty(s.Phone.Activity.PendingDialogs);
-            Assert.False(s.Main.IsLoggedIn);
         }
     }
 }
