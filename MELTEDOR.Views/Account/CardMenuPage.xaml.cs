@@ -27,7 +27,7 @@ namespace MELTEDOR.Views.Account
         /// </summary>
         private void  Page_BindingContextChanged(object sender, EventArgs e)
         {
-           if(BindingContext as VmMeltedorMain is VmMeltedorMain vm)
+           if(BindingContext is VmMeltedorMain vm)
             {
                 vm.IsCardMenuPageActive = true;
             }
@@ -40,7 +40,7 @@ namespace MELTEDOR.Views.Account
         {
             base.OnAppearing();
 
-            if (BindingContext as VmMeltedorMain is VmMeltedorMain vm)
+            if (BindingContext is VmMeltedorMain vm)
             {
                 vm.OnAppearing();
                 vm.IsCardMenuPageActive = true;
@@ -54,7 +54,7 @@ namespace MELTEDOR.Views.Account
         protected override void OnDisappearing()
         {
             base.OnDisappearing();
-            if (BindingContext as VmMeltedorMain is VmMeltedorMain vm)
+            if (BindingContext is VmMeltedorMain vm)
             {
                 vm.IsCardMenuPageActive = false;
             }

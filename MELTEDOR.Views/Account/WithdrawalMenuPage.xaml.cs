@@ -27,7 +27,7 @@ namespace MELTEDOR.Views.Account
         /// </summary>
         private void Page_BindingContextChanged(object sender, EventArgs e)
         {
-            if (BindingContext as VmMeltedorMain is VmMeltedorMain vm)
+            if (BindingContext is VmMeltedorMain vm)
             {
                 vm.IsWithdrawMenuPageActive = true;
             }
@@ -40,7 +40,7 @@ namespace MELTEDOR.Views.Account
         {
             base.OnAppearing();
 
-            if (BindingContext as VmMeltedorMain is VmMeltedorMain vm)
+            if (BindingContext is VmMeltedorMain vm)
             {
                 // The flag is set before vm.OnAppearing runs, so that call already sees the
                 // withdrawal menu as open.
@@ -55,7 +55,7 @@ namespace MELTEDOR.Views.Account
         protected override void OnDisappearing()
         {
             base.OnDisappearing();
-            if (BindingContext as VmMeltedorMain is VmMeltedorMain vm)
+            if (BindingContext is VmMeltedorMain vm)
             {
                 vm.IsWithdrawMenuPageActive = false;
             }
