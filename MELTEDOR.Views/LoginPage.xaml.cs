@@ -30,7 +30,7 @@ namespace MELTEDOR.Views
             // supply that padding by hand.
             iOSPage.SetUseSafeArea(On<Xamarin.Forms.PlatformConfiguration.iOS>(), false);
 
-            if (Device.RuntimePlatform == "iOS")
+            if (Device.RuntimePlatform == Device.iOS)
             { 
                 // iPhone X class devices get 30 top and 30 bottom; other iPhones get 20 top and no
                 // footer.

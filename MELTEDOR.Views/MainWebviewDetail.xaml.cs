@@ -19,7 +19,7 @@ namespace MELTEDOR.Views
             // PseudoStatusBar fills that strip instead.
             this.On<iOS>().SetUseSafeArea(false);
 
-            if (Device.RuntimePlatform == "iOS")
+            if (Device.RuntimePlatform == Device.iOS)
 			{
                 // The header is 30 on iPhone X devices and 20 on others.
                 double deviceHeaderHeight = (DependencyService.Get<IDeviceInfo>().IsIphoneXDevice() ? 30 : 20);
