@@ -846,9 +846,9 @@ namespace MELTEDOR
                     }
                     catch (ApiFaultException2 faultError) when (faultError.Reason == ApiFaultReason.NetworkUnavailable)
                     {
-                        VmInitializing cvm = new VmInitializing(_notify);
-                        bool shutdown = await cvm.Execute(null);
-                        if (shutdown)
+                        VmInitializing vmInitializing = new VmInitializing(_notify);
+                        bool tryAnotherEnvironment = await vmInitializing.Execute(null);
+                        if (tryAnotherEnvironment)
                         {
                             tryAgain = true;
                         }
@@ -1389,19 +1389,17 @@ namespace MELTEDOR
             IsValidAlphabet = Regex.IsMatch(password, alphabetsRegex);
 
 
-            bool upperLowerValidation = false;
-            bool upperLowerConditionMet = Regex.IsMatch(password, UppercaseRegex) && Regex.IsMatch(password, LowercaseRegex);
-            upperLowerValidation = upperLowerConditionMet;
+            bool upperLowerValidation = Regex.IsMatch(password, UppercaseRegex) && Regex.IsMatch(password, LowercaseRegex);
             ValidUpperLowerImage = upperLowerValidation ? "\uE625" : "\uE0E0";
             ValidUpperLowerColor = upperLowerValidation ? (Color)Application.Current.Resources["LoginPasswordSuccessTextColor"] : Color.Red;
             IsValidUpperLower = upperLowerValidation;
 
             // Only the minimum length is enforced. With a minimum of 8, "Abc12345" (8 characters)
             // passes and "Abc1234" fails.
-            bool mimmimValidation = (!string.IsNullOrEmpty(Password) ? (Password.Length < PasswordMinLength ? false : true) : false);
-            ValidMinMaxlengthImage = mimmimValidation ? "\uE625" : "\uE0E0";
-            ValidMinMaxlengthColor = mimmimValidation ? (Color)Application.Current.Resources["LoginPasswordSuccessTextColor"] : Color.Red;
-            IsValidMinMaxlength = mimmimValidation;
+            bool minLengthValidation = (!string.IsNullOrEmpty(Password) ? (Password.Length < PasswordMinLength ? false : true) : false);
+            ValidMinMaxlengthImage = minLengthValidation ? "\uE625" : "\uE0E0";
+            ValidMinMaxlengthColor = minLengthValidation ? (Color)Application.Current.Resources["LoginPasswordSuccessTextColor"] : Color.Red;
+            IsValidMinMaxlength = minLengthValidation;
 
 
             // validSplCharacter being true means a disallowed character is present. It forces the

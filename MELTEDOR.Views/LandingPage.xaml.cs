@@ -200,9 +200,7 @@ namespace MELTEDOR.Views
 
         private async void WebView_NavigateRequested(object sender, MeltedorNavigateEventArgs e)
         {
-            object whatsit = BindingContext;
-
-            if (!(whatsit is VmMeltedorMain vm))
+            if (!(BindingContext is VmMeltedorMain vm))
             {
                 return;
             }
@@ -261,10 +259,10 @@ namespace MELTEDOR.Views
                     break;
                 case MeltedorNavigateKey.ResetSuggestion:
                     vm.RemoveResetPin();
-                    var settingsSerice = SimpleIoc.Default.GetInstance<SettingsService>();
-                    settingsSerice.LastUsedUserName = e.AcctNumber;
-                    settingsSerice.SuggestionWindowSuccess = "Success";
-                    await settingsSerice.Persist();
+                    var settingsService = SimpleIoc.Default.GetInstance<SettingsService>();
+                    settingsService.LastUsedUserName = e.AcctNumber;
+                    settingsService.SuggestionWindowSuccess = "Success";
+                    await settingsService.Persist();
                     break;
                 case MeltedorNavigateKey.DownLoadPdf:
                     if (vm.MeltedorNavigateCommand.CanExecute(e))

@@ -4,7 +4,7 @@ using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Xamarin.Forms.PlatformConfiguration;
-using A1AndroidSpecific = Xamarin.Forms.PlatformConfiguration.AndroidSpecific;
+using AndroidSpecific = Xamarin.Forms.PlatformConfiguration.AndroidSpecific;
 
 using PLEE;
 using PLEE.Controls;
@@ -33,7 +33,7 @@ namespace MELTEDOR.Views
 
             // Pan mode on Android shifts the window instead of resizing it, so the focused box
             // stays visible above the soft keyboard.
-            A1AndroidSpecific.Application.SetWindowSoftInputModeAdjust(Application.Current, A1AndroidSpecific.WindowSoftInputModeAdjust.Pan);
+            AndroidSpecific.Application.SetWindowSoftInputModeAdjust(Application.Current, AndroidSpecific.WindowSoftInputModeAdjust.Pan);
         }
 
         protected override void OnDisappearing()

@@ -103,25 +103,25 @@ namespace MELTEDOR.Services
             string hours = ((int)duration.TotalHours).ToString();
             string minutes = duration.ToString(@"%m");
 
-            string adverb = string.Empty;
+            string durationText = string.Empty;
             if (hours == "0")
             {
                 // Example: 1 hour 30 minutes gives "1 hour, 30 minutes"; 45 minutes gives "45
                 // minutes".
-                adverb = (minutes == "1") ? minutes + " minute" : minutes + " minutes";
+                durationText = (minutes == "1") ? minutes + " minute" : minutes + " minutes";
             }
             else
             {
-                adverb = (hours == "1") ? hours + " hour" : hours + " hours";
+                durationText = (hours == "1") ? hours + " hour" : hours + " hours";
                 if (minutes != "0")
                 {
-                    adverb = adverb + ", " + ((minutes == "1") ? minutes + " minute" : minutes + " minutes");
+                    durationText = durationText + ", " + ((minutes == "1") ? minutes + " minute" : minutes + " minutes");
                 }
             }
 
             string message = Device.RuntimePlatform == Device.iOS
-                    ? "As of " + DateTime.Now.ToShortTimeString() + ", you have been logged in for " + adverb + "."
-                    : "You have been logged in for " + adverb + ".";
+                    ? "As of " + DateTime.Now.ToShortTimeString() + ", you have been logged in for " + durationText + "."
+                    : "You have been logged in for " + durationText + ".";
 
             _logger.Debug(Tag, message);
             SimpleIoc.Default.GetInstance<InteractionService>().Toast("Session Duration", message);

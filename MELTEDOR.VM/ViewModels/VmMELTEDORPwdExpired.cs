@@ -396,19 +396,19 @@ namespace MELTEDOR.ViewModels
                 PasswordMaxLength = StringToIntConverter(Xamarin.Forms.Application.Current.Resources["LoginPasswordMaxlimit"].ToString());
                 PasswordMinLength = StringToIntConverter(Xamarin.Forms.Application.Current.Resources["LoginPasswordMinlimit"].ToString());
             }
-            string erroMessage = string.Empty;
+            string errorMessage = string.Empty;
             // Equal limits give a fixed-length message, e.g. 8 and 8 give "Password must be 8
             // characters."; 6 and 12 give "Password must be 6 to 12 characters."
             if (PasswordMinLength != PasswordMaxLength)
             {
-                erroMessage = $"Password must be {PasswordMinLength} to {PasswordMaxLength} characters.";
+                errorMessage = $"Password must be {PasswordMinLength} to {PasswordMaxLength} characters.";
             }
             else
             {
-                erroMessage = $"Password must be {PasswordMaxLength} characters.";
+                errorMessage = $"Password must be {PasswordMaxLength} characters.";
             }
             // The minimum and maximum passed in are replaced by the values read from resources.
-            base.AddingRules(PasswordMinLength, PasswordMaxLength, erroMessage, "Passwords don't match.");
+            base.AddingRules(PasswordMinLength, PasswordMaxLength, errorMessage, "Passwords don't match.");
         }
 
         protected override void NewPasswordPropertyChangedMethod(PropertyChangedEventArgs e)

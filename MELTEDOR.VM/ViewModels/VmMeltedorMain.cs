@@ -418,7 +418,7 @@ namespace MELTEDOR.ViewModels
 			Logger.Debug(Tag, "Navigating to " + args.Url);
 			// Constructing the Uri makes a malformed navigation URL throw here; the value itself
 			// is not used.
-			var urlx = new Uri(args.Url);
+			var uri = new Uri(args.Url);
 
 			ShowHidePlaceholderImage = false;
 			return await Task.FromResult(true);
@@ -495,10 +495,10 @@ namespace MELTEDOR.ViewModels
                             {
                                 License = _beaconService.licenseString
                             };
-                            LicenseResponse licenseResposne = await serviceClient.ValidateGeoComplyLicense(geoComplyReq);
+                            LicenseResponse licenseResponse = await serviceClient.ValidateGeoComplyLicense(geoComplyReq);
                             // The refreshed license is stored on the beacon service, so later
                             // scans use it too, not just the retry below.
-                            _beaconService.licenseString = licenseResposne.License;
+                            _beaconService.licenseString = licenseResponse.License;
                             RequestBeaconResp beaconSecondResult = await _beaconService.FindBeacons();
                             if (beaconSecondResult == null)
                             {
@@ -826,9 +826,7 @@ namespace MELTEDOR.ViewModels
         /// </summary>
         public async Task DoAutoLogin(string username, string password)
 		{
-			string busyMessage;
-
-			busyMessage = "Logging in...";
+			string busyMessage = "Logging in...";
 			AddBusy(busyMessage);
 
 			try
@@ -930,13 +928,13 @@ namespace MELTEDOR.ViewModels
 					AddBusy("Navigating");
 					try
 					{
-						var VMDynamicEnvPage = new VMDynamicEnvironment(_svcFactory);
+						var vmDynamicEnvironment = new VMDynamicEnvironment(_svcFactory);
 
-						await Nav.PushModal(ViewKey.VMDynamicEnv, VMDynamicEnvPage);
+						await Nav.PushModal(ViewKey.VMDynamicEnv, vmDynamicEnvironment);
 						EnvironmentDialogResult result;
 						try
 						{
-							result = await VMDynamicEnvPage.Execute();
+							result = await vmDynamicEnvironment.Execute();
 						}
 						finally
 						{

@@ -728,16 +728,16 @@ namespace MELTEDOR.ViewModels
         }
 
         /// <summary>
-        /// The foreground value is subtracted from the seconds left. For example, 120 left and 45
-        /// gives 75; 120 and 130 gives 0, red text and no timer.
+        /// The seconds spent in the background are subtracted from the seconds left. For example,
+        /// 120 left and 45 away gives 75; 120 and 130 gives 0, red text and no timer.
         /// </summary>
-        private void OnAppResume(object arg1, int arg2)
+        private void OnAppResume(object sender, int secondsInBackground)
         {
             // A countdown stopped for a lock, too many attempts, a refused send or a lost address
             // stays stopped.
             if (!IsVisisbleSubmitCancelButtons)
                 return;
-            var duration = Convert.ToInt32(OTPTimeLapseForTwoFA - arg2);
+            var duration = Convert.ToInt32(OTPTimeLapseForTwoFA - secondsInBackground);
             if (duration <= 0)
             {
                 OTPTimeLapseForTwoFA = 0;
@@ -756,7 +756,7 @@ namespace MELTEDOR.ViewModels
         /// Going to the background stops the countdown on its next tick, and OnAppResume
         /// recalculates it and restarts it if that tick has come.
         /// </summary>
-        private void OnAppSuspend(object arg1, bool arg2)
+        private void OnAppSuspend(object sender, bool wentToBackground)
         {
             _stopLoop = true;
         }

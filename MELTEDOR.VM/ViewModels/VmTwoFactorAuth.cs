@@ -358,10 +358,10 @@ namespace MELTEDOR.ViewModels
             catch (ApiFaultException2 apiFaultEx)
             {
                 var statCode = ((apiFaultEx.Content as ApiFaultException2)?.ResponseData?.StatusCode);
-                int result1 = Convert.ToInt32(statCode);
+                int statusCode = Convert.ToInt32(statCode);
                 // Status code 64 ends the dialog with VerifyAttemptsExceeded; any other fault is
                 // shown and the dialog stays open.
-                if (result1 == 64)
+                if (statusCode == 64)
                 {
                     _modalCompletionSource.TrySetResult(new LoginDialogResult { ModalResult = LoginDialogModalResult.VerifyAttemptsExceeded });
                 }
